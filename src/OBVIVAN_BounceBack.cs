@@ -573,36 +573,4 @@ namespace NinjaTrader.NinjaScript.Indicators
 	}
 }
 
-namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
-{
-	public partial class MarketAnalyzerColumn : MarketAnalyzerColumnBase
-	{
-		public Indicators.OBVIVAN_BounceBack OBVIVAN_BounceBack()
-		{
-			return indicator.OBVIVAN_BounceBack(Input);
-		}
-
-		public Indicators.OBVIVAN_BounceBack OBVIVAN_BounceBack(ISeries<double> input )
-		{
-			return indicator.OBVIVAN_BounceBack(input);
-		}
-	}
-}
-
-namespace NinjaTrader.NinjaScript.Strategies
-{
-	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
-	{
-		public Indicators.OBVIVAN_BounceBack OBVIVAN_BounceBack()
-		{
-			return indicator.OBVIVAN_BounceBack(Input);
-		}
-
-		public Indicators.OBVIVAN_BounceBack OBVIVAN_BounceBack(ISeries<double> input )
-		{
-			return indicator.OBVIVAN_BounceBack(input);
-		}
-	}
-}
-
 #endregion

@@ -1223,3 +1223,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 		
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_VWAP[] cacheOBVIVAN_VWAP;
+		public OBVIVAN_VWAP OBVIVAN_VWAP()
+		{
+			return OBVIVAN_VWAP(Input);
+		}
+
+		public OBVIVAN_VWAP OBVIVAN_VWAP(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_VWAP != null)
+				for (int idx = 0; idx < cacheOBVIVAN_VWAP.Length; idx++)
+					if (cacheOBVIVAN_VWAP[idx] != null && cacheOBVIVAN_VWAP[idx].EqualsInput(input))
+						return cacheOBVIVAN_VWAP[idx];
+			return CacheIndicator<OBVIVAN_VWAP>(new OBVIVAN_VWAP(), input, ref cacheOBVIVAN_VWAP);
+		}
+	}
+}
+
+#endregion

@@ -1402,3 +1402,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_VWAP_TEST[] cacheOBVIVAN_VWAP_TEST;
+		public OBVIVAN_VWAP_TEST OBVIVAN_VWAP_TEST()
+		{
+			return OBVIVAN_VWAP_TEST(Input);
+		}
+
+		public OBVIVAN_VWAP_TEST OBVIVAN_VWAP_TEST(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_VWAP_TEST != null)
+				for (int idx = 0; idx < cacheOBVIVAN_VWAP_TEST.Length; idx++)
+					if (cacheOBVIVAN_VWAP_TEST[idx] != null && cacheOBVIVAN_VWAP_TEST[idx].EqualsInput(input))
+						return cacheOBVIVAN_VWAP_TEST[idx];
+			return CacheIndicator<OBVIVAN_VWAP_TEST>(new OBVIVAN_VWAP_TEST(), input, ref cacheOBVIVAN_VWAP_TEST);
+		}
+	}
+}
+
+#endregion

@@ -1,0 +1,218 @@
+// Stands in for the host's script base classes: the states a script is driven through, the bars
+// and price series it reads, its plots, the licence check, and the child indicators it makes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui;
+using NinjaTrader.Gui.Chart;
+
+namespace NinjaTrader.NinjaScript
+{
+	public enum State { SetDefaults, Configure, Active, DataLoaded, Historical, Transition, Realtime, Terminated, Finalized }
+
+	public enum Calculate { OnBarClose, OnEachTick, OnPriceChange }
+
+	public abstract class NinjaScriptBase
+	{
+		internal readonly List<Bars> barsList = new List<Bars>();
+		internal readonly List<BarsPeriod> addedPeriods = new List<BarsPeriod>();
+		internal readonly List<string> addedInstruments = new List<string>();
+		private readonly List<Series<Brush>> plotBrushes = new List<Series<Brush>>();
+		private readonly List<Series<double>> values = new List<Series<double>>();
+		private readonly List<Plot> plots = new List<Plot>();
+		internal ISeries<double> explicitInput;
+
+		protected NinjaScriptBase()
+		{
+			CurrentBars = new int[0];
+			SetState(State.SetDefaults);
+		}
+
+		public State State { get; private set; }
+		public Calculate Calculate { get; set; }
+		public string Name { get; set; }
+		public string Description { get; set; }
+		public bool IsOverlay { get; set; }
+		public bool DisplayInDataBox { get; set; }
+		public bool DrawOnPricePanel { get; set; }
+		public bool PaintPriceMarkers { get; set; }
+		public bool IsSuspendedWhileInactive { get; set; }
+		public bool IsAutoScale { get; set; }
+		public bool ArePlotsConfigurable { get; set; }
+		public bool AreLinesConfigurable { get; set; }
+		public bool DrawHorizontalGridLines { get; set; }
+		public bool DrawVerticalGridLines { get; set; }
+		public bool ShowTransparentPlotsInDataBox { get; set; }
+		public int BarsRequiredToPlot { get; set; }
+		public MaximumBarsLookBack MaximumBarsLookBack { get; set; }
+		public ScaleJustification ScaleJustification { get; set; }
+
+		/// <summary>The script that made this one through a factory, if any.</summary>
+		public NinjaScriptBase Parent { get; set; }
+
+		// ----- the licence -----
+		/// <summary>True once the host has refused the vendor licence this script asked for.</summary>
+		public bool IsLicenceRefused { get; private set; }
+		public string LicenceMessage { get; private set; }
+
+		/// <summary>The host's licence check: it always refuses, and records the refusal.</summary>
+		public void VendorLicense(string vendorName, string productName, string vendorUrl, string vendorEmail)
+		{
+			VendorLicense(vendorName, productName, vendorUrl, vendorEmail, null);
+		}
+
+		public void VendorLicense(string vendorName, string productName, string vendorUrl, string vendorEmail, Func<bool> customCheck)
+		{
+			IsLicenceRefused = true;
+			LicenceMessage = "The vendor licence of '" + GetType().Name + "' (" + vendorName + ", " + productName + ") was refused: no licence is registered on this machine. Contact " + vendorEmail + " or " + vendorUrl + ".";
+		}
+
+		// ----- states -----
+		public void SetState(State state)
+		{
+			State = state;
+			OnStateChange();
+		}
+
+		protected virtual void OnStateChange() { }
+		protected virtual void OnBarUpdate() { }
+
+		/// <summary>The host's call of OnBarUpdate for the bar set up by the run.</summary>
+		internal void CallBarUpdate() { OnBarUpdate(); }
+
+		// ----- bars and series -----
+		public Bars[] BarsArray { get { return barsList.ToArray(); } }
+		public Bars Bars { get { return barsList.Count > 0 ? barsList[0] : null; } }
+		public int BarsInProgress { get; internal set; }
+		public int[] CurrentBars { get; internal set; }
+		public int CurrentBar { get { return CurrentBars.Length == 0 ? -1 : CurrentBars[BarsInProgress]; } }
+		public bool IsFirstTickOfBar { get; internal set; }
+		public Instrument Instrument { get { return Bars == null ? null : Bars.Instrument; } }
+		public double TickSize { get { return Instrument.MasterInstrument.TickSize; } }
+		public BarsPeriod BarsPeriod { get { return barsList[BarsInProgress].BarsPeriod; } }
+
+		private Bars InProgress { get { return barsList[BarsInProgress]; } }
+		public ISeries<double> Open { get { return InProgress.Series(PriceType.Open); } }
+		public ISeries<double> High { get { return InProgress.Series(PriceType.High); } }
+		public ISeries<double> Low { get { return InProgress.Series(PriceType.Low); } }
+		public ISeries<double> Close { get { return InProgress.Series(PriceType.Close); } }
+		public ISeries<double> Volume { get { return InProgress.Series(PriceType.Volume); } }
+		public ISeries<double> Median { get { return InProgress.Series(PriceType.Median); } }
+		public ISeries<double> Typical { get { return InProgress.Series(PriceType.Typical); } }
+		public ISeries<DateTime> Time { get { return InProgress.TimeSeries; } }
+
+		// A bars object gives the same series object each time, so that a child indicator made on
+		// it is found again in the factory's cache.
+		public PriceSeries[] Closes { get { return barsList.Select(b => b.Series(PriceType.Close)).ToArray(); } }
+		public PriceSeries[] Opens { get { return barsList.Select(b => b.Series(PriceType.Open)).ToArray(); } }
+		public PriceSeries[] Highs { get { return barsList.Select(b => b.Series(PriceType.High)).ToArray(); } }
+		public PriceSeries[] Lows { get { return barsList.Select(b => b.Series(PriceType.Low)).ToArray(); } }
+		public PriceSeries[] Volumes { get { return barsList.Select(b => b.Series(PriceType.Volume)).ToArray(); } }
+		public TimeSeries[] Times { get { return barsList.Select(b => b.TimeSeries).ToArray(); } }
+
+		/// <summary>The series the script is calculated on: the one a factory was given, else the
+		/// close of the series in progress.</summary>
+		public ISeries<double> Input { get { return explicitInput ?? (barsList.Count == 0 ? null : InProgress.Series(PriceType.Close)); } }
+
+		public void AddDataSeries(BarsPeriodType periodType, int value)
+		{
+			addedPeriods.Add(new BarsPeriod { BarsPeriodType = periodType, Value = value });
+			addedInstruments.Add(null);
+		}
+
+		// ----- plots -----
+		public Plot[] Plots { get { return plots.ToArray(); } }
+		public Series<double>[] Values { get { return values.ToArray(); } }
+		public Series<double> Value { get { return values[0]; } }
+		public Series<Brush>[] PlotBrushes { get { return plotBrushes.ToArray(); } }
+
+		public void AddPlot(Brush brush, string name) { AddPlot(new Stroke(brush), PlotStyle.Line, name); }
+		public void AddPlot(Stroke stroke, PlotStyle plotStyle, string name)
+		{
+			plots.Add(new Plot(stroke, plotStyle, name));
+			values.Add(new Series<double>(this));
+			plotBrushes.Add(new Series<Brush>(this));
+		}
+
+		// ----- drawing objects -----
+		public NinjaTrader.NinjaScript.DrawingTools.DrawObjectCollection DrawObjects { get; } = new NinjaTrader.NinjaScript.DrawingTools.DrawObjectCollection();
+
+		// ----- output -----
+		public void Print(object value) { Console.WriteLine(value); }
+		public void PlaySound(string fileName) { Console.WriteLine("[sound] " + fileName); }
+
+		// ----- child indicators -----
+		private int updatedTo = -1;
+
+		/// <summary>
+		/// Brings a child indicator up to the bar its bars are at, calling its OnBarUpdate for each
+		/// bar it has not seen. The script the run drives is brought up by the run itself.
+		/// </summary>
+		public void Update()
+		{
+			if (Parent == null || Bars == null || State < State.DataLoaded) return;
+			int target = Bars.CurrentIndex;
+			while (updatedTo < target)
+			{
+				// The bars are set back to each bar in turn, so that the input reads that bar.
+				updatedTo++;
+				Bars.CurrentIndex = updatedTo;
+				CurrentBars[0] = updatedTo;
+				IsFirstTickOfBar = true;
+				OnBarUpdate();
+			}
+			Bars.CurrentIndex = target;
+		}
+
+		/// <summary>Sets a child up on its input and brings it through the states its parent has passed.</summary>
+		internal void AttachTo(NinjaScriptBase parent, ISeries<double> input)
+		{
+			Parent = parent;
+			explicitInput = input;
+			var bars = BarsOf(input) ?? (parent.barsList.Count > 0 ? parent.barsList[parent.BarsInProgress] : null);
+			if (bars != null) barsList.Add(bars);
+			CurrentBars = new int[] { -1 };
+			SetState(State.Configure);
+			SetState(State.DataLoaded);
+			if (parent.State >= State.Historical) SetState(State.Historical);
+			if (parent.State >= State.Realtime) SetState(State.Realtime);
+		}
+
+		private static Bars BarsOf(ISeries<double> input)
+		{
+			if (input is PriceSeries) return ((PriceSeries)input).Bars;
+			if (input is Series<double>) return ((Series<double>)input).Owner.Bars;
+			if (input is NinjaScriptBase) return ((NinjaScriptBase)input).Bars;
+			return null;
+		}
+	}
+}
+
+namespace NinjaTrader.Gui.NinjaScript
+{
+	using NinjaTrader.NinjaScript;
+
+	/// <summary>The base of every indicator: the factories' cache and the indicator as a series of its first plot.</summary>
+	public class IndicatorRenderBase : NinjaScriptBase, ISeries<double>
+	{
+		public double this[int barsAgo] { get { return Value[barsAgo]; } }
+		public int Count { get { return Value.Count; } }
+		public bool IsValidDataPoint(int barsAgo) { return Value.IsValidDataPoint(barsAgo); }
+		public double GetValueAt(int barIndex) { Update(); return Value.GetValueAt(barIndex); }
+
+		public bool EqualsInput(ISeries<double> input) { return ReferenceEquals(explicitInput, input); }
+
+		/// <summary>Sets a new indicator up on its input and adds it to the factory's cache.</summary>
+		public T CacheIndicator<T>(T indicator, ISeries<double> input, ref T[] cache) where T : NinjaScriptBase
+		{
+			indicator.AttachTo(this, input);
+			var list = cache == null ? new List<T>() : cache.ToList();
+			list.Add(indicator);
+			cache = list.ToArray();
+			return indicator;
+		}
+	}
+}
