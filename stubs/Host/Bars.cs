@@ -18,7 +18,7 @@ namespace NinjaTrader.Data
 		public override string ToString() { return Value + " " + BarsPeriodType; }
 	}
 
-	public class Bars
+	public partial class Bars
 	{
 		private readonly List<DateTime> times = new List<DateTime>();
 		private readonly List<double> opens = new List<double>(), highs = new List<double>(), lows = new List<double>(), closes = new List<double>(), volumes = new List<double>();

@@ -10,7 +10,7 @@ using NinjaTrader.Data;
 
 namespace NinjaTrader.NinjaScript
 {
-	public class ChartRun
+	public partial class ChartRun
 	{
 		public const string DefaultInstrument = "ES";
 		public const double DefaultTickSize = 0.25;

@@ -15,7 +15,7 @@ namespace NinjaTrader.NinjaScript
 
 	public enum Calculate { OnBarClose, OnEachTick, OnPriceChange }
 
-	public abstract class NinjaScriptBase
+	public abstract partial class NinjaScriptBase
 	{
 		internal readonly List<Bars> barsList = new List<Bars>();
 		internal readonly List<BarsPeriod> addedPeriods = new List<BarsPeriod>();
