@@ -1,0 +1,18 @@
+// Stands in for the host's SimpleFont and the WPF text alignment the drawing tools take.
+namespace NinjaTrader.Gui.Tools
+{
+	public class SimpleFont
+	{
+		public SimpleFont() : this("Arial", 12) { }
+		public SimpleFont(string familySerialize, double size) { Family = familySerialize; Size = size; }
+		public string Family { get; set; }
+		public double Size { get; set; }
+		public bool Bold { get; set; }
+		public bool Italic { get; set; }
+	}
+}
+
+namespace System.Windows
+{
+	public enum TextAlignment { Left, Right, Center, Justify }
+}
