@@ -16,7 +16,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 	/// When adding an indicator, add both forms, put the series first, and keep the parameter order
 	/// identical to the host's factory.
 	/// </summary>
-	public class MarketAnalyzerColumn : MarketAnalyzerColumnBase
+	public partial class MarketAnalyzerColumn : MarketAnalyzerColumnBase
 	{
 		/// <summary>
 		/// This is assigned once in the constructor and never replaced, so every call below goes
@@ -167,6 +167,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OrderFlowTradeDetector(input, baseLargeVolumeOn, minimumVolumeForMarker, maximumMarkerSize, baseMarkerSizeOn, hoverValues);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_915 OBVIVAN_915()
 		{
 			return indicator.OBVIVAN_915(Input);
@@ -176,6 +177,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_915(input);
 		}
+#endif
 
 		public OBVIVAN_BaseLine OBVIVAN_BaseLine()
 		{
@@ -245,6 +247,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_Direction(input, showTrendBackground, backGroundOpacity, showHistogram, histogramUper, histogramDowner, histogramCaution, histograqmOpacity, chopOpacity, showHistogramLine, histogramLineSize, histogramLiner, showEnergyLine, energyLineSize, energyLiner, energyLineCrossover, displyChopZone, upperZoneLevel, lowerZoneLevel, opacity, outsideOpacity);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_FibPredictor OBVIVAN_FibPredictor()
 		{
 			return indicator.OBVIVAN_FibPredictor(Input);
@@ -254,6 +257,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_FibPredictor(input);
 		}
+#endif
 
 		public OBVIVAN_FibTarget OBVIVAN_FibTarget(int swingSize, DashStyleHelper retraceLineStyle, DashStyleHelper target1LineStyle, DashStyleHelper target2LineStyle, DashStyleHelper lightRetraceLineStyle, DashStyleHelper trendLineStyle)
 		{
@@ -265,6 +269,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_FibTarget(input, swingSize, retraceLineStyle, target1LineStyle, target2LineStyle, lightRetraceLineStyle, trendLineStyle);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_GannFann OBVIVAN_GannFann()
 		{
 			return indicator.OBVIVAN_GannFann(Input);
@@ -284,6 +289,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_InterBand(input);
 		}
+#endif
 
 		public OBVIVAN_IntradayPivots OBVIVAN_IntradayPivots()
 		{
@@ -315,6 +321,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_Level2Scanner(input);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_MarketAnalysis OBVIVAN_MarketAnalysis()
 		{
 			return indicator.OBVIVAN_MarketAnalysis(Input);
@@ -324,6 +331,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_MarketAnalysis(input);
 		}
+#endif
 
 		public OBVIVAN_MarketOpen OBVIVAN_MarketOpen()
 		{
@@ -405,6 +413,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_SuperTrend(input, crossoverColor, priceLineStyle);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_SuperTrendPanel OBVIVAN_SuperTrendPanel(Brush crossoverColor)
 		{
 			return indicator.OBVIVAN_SuperTrendPanel(Input, crossoverColor);
@@ -414,6 +423,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_SuperTrendPanel(input, crossoverColor);
 		}
+#endif
 
 		/// <summary>
 		/// This is the longest pass-through. The settings repeat in groups of hit count, color and
@@ -431,6 +441,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_SupportResistance(input, numberOfResistanceHits, numberOfSwingTradeResistanceHits, daysBackSearch1, daysBackSearch2, daysBackSearch3, daysBackSearch4, instrumentName, strength, swingHit100, dayTradeColor100, tradeStrengthStyle10, swingHit90, dayTradeColor90, tradeStrengthStyle9, swingHit80, dayTradeColor80, tradeStrengthStyle8, swingHit70, dayTradeColor70, tradeStrengthStyle7, swingHit60, dayTradeColor60, tradeStrengthStyle6, swingHit50, dayTradeColor50, tradeStrengthStyle5, swingHit40, dayTradeColor40, tradeStrengthStyle4, swingHit30, dayTradeColor30, tradeStrengthStyle3, swingHit20, dayTradeColor20, tradeStrengthStyle2, swingHit10, dayTradeColor10, tradeStrengthStyle1, swingTradeColor, swingLineWidth, level2LineStyle, lineWidth1, lineWidth2, lineWidth3);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_Swing OBVIVAN_Swing(int swingSize)
 		{
 			return indicator.OBVIVAN_Swing(Input, swingSize);
@@ -450,6 +461,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_SwingMarketAnalyzer(input, swingSize);
 		}
+#endif
 
 		/// <summary>
 		/// The parameter names are kept as the host's factory spells them, so named-argument calls
@@ -499,6 +511,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_TimeSquare(input);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		/// <summary>
 		/// The colors and counts go to the host unchanged. Nothing here enforces a range on
 		/// lMaxLines, period or nStrength.
@@ -542,6 +555,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_UniRenkoPivots(input);
 		}
+#endif
 
 		/// <summary>
 		/// openOffset, trend and rangeReversalSize are in the same order as the trade-signals
@@ -557,6 +571,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 			return indicator.OBVIVAN_UnirenkoPriceBar(input, openOffset, trend, rangeReversalSize, theBarNumbers, barOffSet, invertNumbers, showDPI, showTickRange, showFibonacci, rangeOpacity);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public OBVIVAN_UnirenkoTradeSignals OBVIVAN_UnirenkoTradeSignals(int openOffset, int trend, int rangeReversalSize)
 		{
 			return indicator.OBVIVAN_UnirenkoTradeSignals(Input, openOffset, trend, rangeReversalSize);
@@ -576,6 +591,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.OBVIVAN_UniRenkoVolumeCluster(input, supportResistanceLineStyle, supportColor, resistanceColor);
 		}
+#endif
 
 		/// <summary>
 		/// The int and double volume settings alternate with colors. Swapping an int for a double

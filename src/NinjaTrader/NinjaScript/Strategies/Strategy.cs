@@ -18,7 +18,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 	/// their arguments in the same order to the helper indicator, so caching and validation of
 	/// parameters happen there, not here.
 	/// </summary>
-	public class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
 	{
 		/// <summary>
 		/// Shared helper through which every indicator factory in this class is reached. It is
@@ -157,6 +157,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OrderFlowTradeDetector(input, baseLargeVolumeOn, minimumVolumeForMarker, maximumMarkerSize, baseMarkerSizeOn, hoverValues);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_915 OBVIVAN_915()
 		{
 			return indicator.OBVIVAN_915(Input);
@@ -166,6 +167,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_915(input);
 		}
+#endif
 
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_BaseLine OBVIVAN_BaseLine()
 		{
@@ -236,6 +238,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_Direction(input, showTrendBackground, backGroundOpacity, showHistogram, histogramUper, histogramDowner, histogramCaution, histograqmOpacity, chopOpacity, showHistogramLine, histogramLineSize, histogramLiner, showEnergyLine, energyLineSize, energyLiner, energyLineCrossover, displyChopZone, upperZoneLevel, lowerZoneLevel, opacity, outsideOpacity);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_FibPredictor OBVIVAN_FibPredictor()
 		{
 			return indicator.OBVIVAN_FibPredictor(Input);
@@ -245,6 +248,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_FibPredictor(input);
 		}
+#endif
 
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_FibTarget OBVIVAN_FibTarget(int swingSize, NinjaTrader.Gui.DashStyleHelper retraceLineStyle, NinjaTrader.Gui.DashStyleHelper target1LineStyle, NinjaTrader.Gui.DashStyleHelper target2LineStyle, NinjaTrader.Gui.DashStyleHelper lightRetraceLineStyle, NinjaTrader.Gui.DashStyleHelper trendLineStyle)
 		{
@@ -256,6 +260,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_FibTarget(input, swingSize, retraceLineStyle, target1LineStyle, target2LineStyle, lightRetraceLineStyle, trendLineStyle);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_GannFann OBVIVAN_GannFann()
 		{
 			return indicator.OBVIVAN_GannFann(Input);
@@ -275,6 +280,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_InterBand(input);
 		}
+#endif
 
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_IntradayPivots OBVIVAN_IntradayPivots()
 		{
@@ -306,6 +312,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_Level2Scanner(input);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_MarketAnalysis OBVIVAN_MarketAnalysis()
 		{
 			return indicator.OBVIVAN_MarketAnalysis(Input);
@@ -315,6 +322,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_MarketAnalysis(input);
 		}
+#endif
 
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_MarketOpen OBVIVAN_MarketOpen()
 		{
@@ -396,6 +404,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_SuperTrend(input, crossoverColor, priceLineStyle);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_SuperTrendPanel OBVIVAN_SuperTrendPanel(System.Windows.Media.Brush crossoverColor)
 		{
 			return indicator.OBVIVAN_SuperTrendPanel(Input, crossoverColor);
@@ -405,6 +414,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_SuperTrendPanel(input, crossoverColor);
 		}
+#endif
 
 		/// <summary>
 		/// The swing-hit, colour and style arguments come in groups of three, running from 100 down
@@ -422,6 +432,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_SupportResistance(input, numberOfResistanceHits, numberOfSwingTradeResistanceHits, daysBackSearch1, daysBackSearch2, daysBackSearch3, daysBackSearch4, instrumentName, strength, swingHit100, dayTradeColor100, tradeStrengthStyle10, swingHit90, dayTradeColor90, tradeStrengthStyle9, swingHit80, dayTradeColor80, tradeStrengthStyle8, swingHit70, dayTradeColor70, tradeStrengthStyle7, swingHit60, dayTradeColor60, tradeStrengthStyle6, swingHit50, dayTradeColor50, tradeStrengthStyle5, swingHit40, dayTradeColor40, tradeStrengthStyle4, swingHit30, dayTradeColor30, tradeStrengthStyle3, swingHit20, dayTradeColor20, tradeStrengthStyle2, swingHit10, dayTradeColor10, tradeStrengthStyle1, swingTradeColor, swingLineWidth, level2LineStyle, lineWidth1, lineWidth2, lineWidth3);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_Swing OBVIVAN_Swing(int swingSize)
 		{
 			return indicator.OBVIVAN_Swing(Input, swingSize);
@@ -441,6 +452,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_SwingMarketAnalyzer(input, swingSize);
 		}
+#endif
 
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_SwingScanner OBVIVAN_SwingScanner(NinjaTrader.NinjaScript.Indicators.eSwingScannerTextPosition eTextPostion)
 		{
@@ -486,6 +498,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_TimeSquare(input);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_TrendChanger OBVIVAN_TrendChanger(System.Windows.Media.Brush fibuUpColor, System.Windows.Media.Brush fibDownColor, int lineWidth, int lMaxLines, int period, int nStrength, NinjaTrader.NinjaScript.Indicators.eTrendChangerTimeSearch eTrendChangerTimeToCheck)
 		{
 			return indicator.OBVIVAN_TrendChanger(Input, fibuUpColor, fibDownColor, lineWidth, lMaxLines, period, nStrength, eTrendChangerTimeToCheck);
@@ -525,6 +538,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_UniRenkoPivots(input);
 		}
+#endif
 
 		/// <summary>
 		/// The trend and offset integers are forwarded with no range checks. Negative or zero
@@ -540,6 +554,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 			return indicator.OBVIVAN_UnirenkoPriceBar(input, openOffset, trend, rangeReversalSize, theBarNumbers, barOffSet, invertNumbers, showDPI, showTickRange, showFibonacci, rangeOpacity);
 		}
 
+#if LARGER_PROGRAM // the indicator is held by the larger program, not by this repository
 		public NinjaTrader.NinjaScript.Indicators.OBVIVAN_UnirenkoTradeSignals OBVIVAN_UnirenkoTradeSignals(int openOffset, int trend, int rangeReversalSize)
 		{
 			return indicator.OBVIVAN_UnirenkoTradeSignals(Input, openOffset, trend, rangeReversalSize);
@@ -559,6 +574,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		{
 			return indicator.OBVIVAN_UniRenkoVolumeCluster(input, supportResistanceLineStyle, supportColor, resistanceColor);
 		}
+#endif
 
 		/// <summary>
 		/// The int thresholds volume1 to volume5 and the double values volume11 to volume55 are

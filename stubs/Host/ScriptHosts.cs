@@ -1,0 +1,29 @@
+// Stands in for the host's strategy and market-analyzer-column base classes: scripts that hold child
+// scripts (NinjaScripts) and run on the chart's series like an indicator.
+using System.Collections.Generic;
+
+namespace NinjaTrader.NinjaScript
+{
+	public abstract partial class NinjaScriptBase
+	{
+		/// <summary>Whether the script needs a bars series of its own to run on.</summary>
+		public bool IsDataSeriesRequired { get; set; }
+	}
+
+	public class MarketAnalyzerColumnBase : NinjaScriptBase
+	{
+		/// <summary>The scripts this column hosts.</summary>
+		public List<NinjaScriptBase> NinjaScripts { get; } = new List<NinjaScriptBase>();
+	}
+}
+
+namespace NinjaTrader.Gui.NinjaScript
+{
+	using NinjaTrader.NinjaScript;
+
+	public class StrategyRenderBase : NinjaScriptBase
+	{
+		/// <summary>The scripts this strategy hosts.</summary>
+		public List<NinjaScriptBase> NinjaScripts { get; } = new List<NinjaScriptBase>();
+	}
+}
