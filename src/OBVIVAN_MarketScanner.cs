@@ -634,23 +634,23 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 		
 		#region Projection
-				// This is the same projection pass as DrawProjection, except that it always uses a
-				// 7-day horizon instead of nProjectionInDays.
+				// This is the same projection pass as DrawProjection, over the same nProjectionInDays
+				// horizon.
 				if (CurrentBar == Bars.Count-2 && bDisplayProjection && bDataLoaded == false)
 				{
 					bDataLoaded = true;
 	
 	
-					int nSixteenToEight 		= CurrentBar - Bars.GetBar(Bars.GetTime(0).AddDays(7));
+					int nSixteenToEight 		= CurrentBar - Bars.GetBar(Bars.GetTime(0).AddDays(nProjectionInDays));
 					int nSixteenOff				= CurrentBar - Bars.GetBar(Bars.GetTime(0));
 
 
 
 					for (int i=0;i<CurrentBar;i++)
 					{
-						nSixteenToEight 			= CurrentBar - Bars.GetBar(Bars.GetTime(i).AddDays(7));
+						nSixteenToEight 			= CurrentBar - Bars.GetBar(Bars.GetTime(i).AddDays(nProjectionInDays));
 						nSixteenOff					= CurrentBar - Bars.GetBar(Bars.GetTime(i));
-						if (Bars.GetTime(i).AddDays(7) < Time[0])
+						if (Bars.GetTime(i).AddDays(nProjectionInDays) < Time[0])
 						{
 							if (nSixteenToEight + nShiftBars >= 0)
 							{
@@ -660,9 +660,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 								Range1[nSixteenToEight + nShiftBars] = Range[nSixteenOff];
 							}
 						}
-						else if (Bars.GetTime(i).AddDays(7) < Time[0].AddDays(1))
+						else if (Bars.GetTime(i).AddDays(nProjectionInDays) < Time[0].AddDays(1))
 						{
-							var	dtPlotDate				= Bars.GetTime(i).AddDays(7);
+							var	dtPlotDate				= Bars.GetTime(i).AddDays(nProjectionInDays);
 							if (nShiftBars != 0)
 								dtPlotDate					= dtPlotDate.AddMinutes(-1 * (BarsPeriod.Value * nShiftBars));
 							if (bInvertProjection == false)
@@ -720,18 +720,18 @@ namespace NinjaTrader.NinjaScript.Indicators
 											TimeOffset = -1 * TimeOffset;
 										if (bInvertProjection == false)
 										{
-											Draw.Text(this,"PeakTime" + nTimeText.ToString(), false, String.Format("{0:H:mm}",tPeakTime),tPeakTime.AddDays(7), nTickRange, TimeOffset, this.eTimeColor, fBarFont, System.Windows.TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 0);
-											Draw.Line(this,"Timeline" + nTimeText.ToString(), false, tPeakTime.AddDays(7),0,tPeakTime.AddDays(7), nTickRange,eTimeColor,DashStyleHelper.Solid,nLineThickness);	
+											Draw.Text(this,"PeakTime" + nTimeText.ToString(), false, String.Format("{0:H:mm}",tPeakTime),tPeakTime.AddDays(nProjectionInDays), nTickRange, TimeOffset, this.eTimeColor, fBarFont, System.Windows.TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 0);
+											Draw.Line(this,"Timeline" + nTimeText.ToString(), false, tPeakTime.AddDays(nProjectionInDays),0,tPeakTime.AddDays(nProjectionInDays), nTickRange,eTimeColor,DashStyleHelper.Solid,nLineThickness);	
 										}
 										else
 										{
-											Draw.Line(this,"Timeline" + nTimeText.ToString(), false, tPeakTime.AddDays(7),0,tPeakTime.AddDays(7), -1 * nTickRange,eTimeColor,DashStyleHelper.Solid,nLineThickness);
-											Draw.Text(this,"PeakTime" + nTimeText.ToString(), false, String.Format("{0:H:mm}",tPeakTime),tPeakTime.AddDays(7),  -1 * nTickRange, -1 * TimeOffset, this.eTimeColor, fBarFont, System.Windows.TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 0);
+											Draw.Line(this,"Timeline" + nTimeText.ToString(), false, tPeakTime.AddDays(nProjectionInDays),0,tPeakTime.AddDays(nProjectionInDays), -1 * nTickRange,eTimeColor,DashStyleHelper.Solid,nLineThickness);
+											Draw.Text(this,"PeakTime" + nTimeText.ToString(), false, String.Format("{0:H:mm}",tPeakTime),tPeakTime.AddDays(nProjectionInDays),  -1 * nTickRange, -1 * TimeOffset, this.eTimeColor, fBarFont, System.Windows.TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 0);
 										}
 										if (bDrawTimeLineOnChart == true)
 										{
 											DrawOnPricePanel		= true;
-											Draw.VerticalLine(this, "TimeLineChart" + nTimeText.ToString(), tPeakTime.AddDays(7), eTimeColor,DashStyleHelper.Solid,nLineThickness);
+											Draw.VerticalLine(this, "TimeLineChart" + nTimeText.ToString(), tPeakTime.AddDays(nProjectionInDays), eTimeColor,DashStyleHelper.Solid,nLineThickness);
 											DrawOnPricePanel		= false;
 										}
 										nTimeText++;
@@ -2107,3 +2107,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_MarketScanner[] cacheOBVIVAN_MarketScanner;
+		public OBVIVAN_MarketScanner OBVIVAN_MarketScanner()
+		{
+			return OBVIVAN_MarketScanner(Input);
+		}
+
+		public OBVIVAN_MarketScanner OBVIVAN_MarketScanner(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_MarketScanner != null)
+				for (int idx = 0; idx < cacheOBVIVAN_MarketScanner.Length; idx++)
+					if (cacheOBVIVAN_MarketScanner[idx] != null && cacheOBVIVAN_MarketScanner[idx].EqualsInput(input))
+						return cacheOBVIVAN_MarketScanner[idx];
+			return CacheIndicator<OBVIVAN_MarketScanner>(new OBVIVAN_MarketScanner(), input, ref cacheOBVIVAN_MarketScanner);
+		}
+	}
+}
+
+#endregion

@@ -34,6 +34,8 @@ namespace NinjaTrader.NinjaScript.DrawingTools
 		public ChartAnchor StartAnchor { get; set; }
 		public ChartAnchor EndAnchor { get; set; }
 		public Stroke Stroke { get; set; }
+		/// <summary>The drawing order in its panel (lower is further behind).</summary>
+		public int ZOrder { get; set; }
 	}
 
 	public class Rectangle : DrawingTool

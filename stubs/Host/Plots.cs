@@ -18,6 +18,8 @@ namespace NinjaTrader.Gui
 		public Brush Brush { get; set; }
 		public DashStyleHelper DashStyleHelper { get; set; }
 		public float Width { get; set; }
+		/// <summary>The stroke's opacity in percent.</summary>
+		public int Opacity { get; set; } = 100;
 	}
 
 	public class Plot : Stroke

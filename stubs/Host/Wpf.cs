@@ -213,9 +213,6 @@ namespace System.Windows.Media.Media3D { internal class NamespacePlaceholder { }
 namespace System.Windows.Media.TextFormatting { internal class NamespacePlaceholder { } }
 namespace System.Windows.Shapes { internal class NamespacePlaceholder { } }
 namespace System.Windows.Input { internal class NamespacePlaceholder { } }
-namespace System.Windows.Controls { internal class NamespacePlaceholder { } }
-namespace System.Windows.Threading { internal class NamespacePlaceholder { } }
-namespace System.Windows.Automation { internal class NamespacePlaceholder { } }
 namespace NinjaTrader.Core.FloatingPoint { internal class NamespacePlaceholder { } }
 namespace NinjaTrader.Gui.SuperDom { internal class NamespacePlaceholder { } }
 namespace NinjaTrader.Code { internal class NamespacePlaceholder { } }
