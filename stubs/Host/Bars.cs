@@ -96,6 +96,7 @@ namespace NinjaTrader.Data
 				var v = f.Skip(1).Take(5).Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 				bars.Add(time, v[0], v[1], v[2], v[3], v[4]);
 			}
+			bars.FilePath = path;
 			return bars;
 		}
 
@@ -158,7 +159,7 @@ namespace NinjaTrader.Cbi
 		public double RoundToTickSize(double price) { return Math.Round(price / TickSize, MidpointRounding.AwayFromZero) * TickSize; }
 	}
 
-	public class Instrument
+	public partial class Instrument
 	{
 		public Instrument(string fullName, double tickSize)
 		{

@@ -46,6 +46,11 @@ namespace NinjaTrader.NinjaScript
 			Configure();
 			DataLoaded();
 			Historical();
+			if (File.Exists(TicksFile))
+			{
+				Transition();
+				Realtime();
+			}
 			Terminate();
 			return true;
 		}
@@ -54,7 +59,7 @@ namespace NinjaTrader.NinjaScript
 		{
 			Script.SetState(State.Configure);
 			for (int k = 0; k < Script.addedPeriods.Count; k++)
-				Script.barsList.Add(Primary.Aggregate(Script.addedPeriods[k]));
+				Script.barsList.Add(AddedSeries(Script.addedPeriods[k], Script.addedInstruments[k]));
 			Script.CurrentBars = Enumerable.Repeat(-1, Script.barsList.Count).ToArray();
 		}
 

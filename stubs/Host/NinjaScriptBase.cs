@@ -145,23 +145,29 @@ namespace NinjaTrader.NinjaScript
 		public void PlaySound(string fileName) { Console.WriteLine("[sound] " + fileName); }
 
 		// ----- child indicators -----
-		private int updatedTo = -1;
+		private int updatedTo = -1, seenVersion;
 
 		/// <summary>
 		/// Brings a child indicator up to the bar its bars are at, calling its OnBarUpdate for each
-		/// bar it has not seen. The script the run drives is brought up by the run itself.
+		/// bar it has not seen, and again for a bar a tick has changed since (the forming bar). The
+		/// script the run drives is brought up by the run itself.
 		/// </summary>
 		public void Update()
 		{
 			if (Parent == null || Bars == null || State < State.DataLoaded) return;
-			int target = Bars.CurrentIndex;
+			int target = Bars.CurrentIndex, seen = updatedTo;
+			if (seenVersion != Bars.Version)
+			{
+				updatedTo = Math.Min(updatedTo, Bars.FirstChangedSince(seenVersion) - 1);
+				seenVersion = Bars.Version;
+			}
 			while (updatedTo < target)
 			{
 				// The bars are set back to each bar in turn, so that the input reads that bar.
 				updatedTo++;
 				Bars.CurrentIndex = updatedTo;
 				CurrentBars[0] = updatedTo;
-				IsFirstTickOfBar = true;
+				IsFirstTickOfBar = updatedTo > seen;
 				OnBarUpdate();
 			}
 			Bars.CurrentIndex = target;
