@@ -102,7 +102,8 @@ namespace NinjaTrader.Data
 
 		/// <summary>
 		/// A time-based series built from these bars: Minute n bars close on the n-minute marks of
-		/// the day, Day n bars gather n trading days each.
+		/// the day, Day n bars gather n trading days each and take the time of their last bar (their
+		/// close), so that none is fed before the bars it holds.
 		/// </summary>
 		public Bars Aggregate(BarsPeriod period)
 		{
@@ -124,7 +125,7 @@ namespace NinjaTrader.Data
 				int last = result.Count - 1;
 				if (last < 0 || !key.Equals(current))
 				{
-					var time = period.BarsPeriodType == BarsPeriodType.Minute ? (DateTime)key : times[i].Date;
+					var time = period.BarsPeriodType == BarsPeriodType.Minute ? (DateTime)key : times[i];
 					result.Add(time, opens[i], highs[i], lows[i], closes[i], volumes[i]);
 					current = key;
 				}
@@ -134,6 +135,7 @@ namespace NinjaTrader.Data
 					result.lows[last] = Math.Min(result.lows[last], lows[i]);
 					result.closes[last] = closes[i];
 					result.volumes[last] += volumes[i];
+					if (period.BarsPeriodType == BarsPeriodType.Day) result.times[last] = times[i];
 				}
 			}
 			return result;
