@@ -140,10 +140,10 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 				tChartTimeFrameInMinutes = BarsPeriod.Value;
 
-				// InstrumentInput must be set before Configure, or this dereference throws. The
-				// chosen instrument overwrites any name loaded from a template a few lines above,
-				// so a saved instrument name never takes effect here.
-				sInstrumentName = InstrumentInput.FullName.ToString();
+				// An instrument chosen in InstrumentInput overwrites InstrumentName (the name the
+				// factory is given) and any name loaded from a template a few lines above; with
+				// none chosen, that name is the one added.
+				if (InstrumentInput != null) sInstrumentName = InstrumentInput.FullName.ToString();
 
 
 				// The order of these two calls fixes the indexes used in OnBarUpdate: Closes[1] is
@@ -818,10 +818,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 			String text = reader.ReadLine();
 
-			// RemoveEmptyEntries drops blank fields. An empty sound file path therefore shifts
-			// every later index by one and can throw on parse or index. An empty file makes text
-			// null, and Split then throws.
-			parts = text.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
+			// Blank fields are kept, so an empty sound file path reads back empty and every later
+			// index stays in place. An empty file makes text null, and Split then throws.
+			parts = text.Split(delimiterChars, System.StringSplitOptions.None);
 
 
 
@@ -1541,3 +1540,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_BuySellActivator[] cacheOBVIVAN_BuySellActivator;
+		public OBVIVAN_BuySellActivator OBVIVAN_BuySellActivator(NinjaTrader.Gui.DashStyleHelper buyLineStyle, int fastPeriod, int slowPeriod, bool playSound, string instrumentName)
+		{
+			return OBVIVAN_BuySellActivator(Input, buyLineStyle, fastPeriod, slowPeriod, playSound, instrumentName);
+		}
+
+		public OBVIVAN_BuySellActivator OBVIVAN_BuySellActivator(ISeries<double> input, NinjaTrader.Gui.DashStyleHelper buyLineStyle, int fastPeriod, int slowPeriod, bool playSound, string instrumentName)
+		{
+			if (cacheOBVIVAN_BuySellActivator != null)
+				for (int idx = 0; idx < cacheOBVIVAN_BuySellActivator.Length; idx++)
+					if (cacheOBVIVAN_BuySellActivator[idx] != null && cacheOBVIVAN_BuySellActivator[idx].BuyLineStyle == buyLineStyle && cacheOBVIVAN_BuySellActivator[idx].FastPeriod == fastPeriod && cacheOBVIVAN_BuySellActivator[idx].SlowPeriod == slowPeriod && cacheOBVIVAN_BuySellActivator[idx].PlaySound == playSound && cacheOBVIVAN_BuySellActivator[idx].InstrumentName == instrumentName && cacheOBVIVAN_BuySellActivator[idx].EqualsInput(input))
+						return cacheOBVIVAN_BuySellActivator[idx];
+			return CacheIndicator<OBVIVAN_BuySellActivator>(new OBVIVAN_BuySellActivator(){ BuyLineStyle = buyLineStyle, FastPeriod = fastPeriod, SlowPeriod = slowPeriod, PlaySound = playSound, InstrumentName = instrumentName }, input, ref cacheOBVIVAN_BuySellActivator);
+		}
+	}
+}
+
+#endregion

@@ -55,5 +55,5 @@ namespace NinjaTrader.Core
 namespace NinjaTrader.Custom
 {
 	/// <summary>The host's resource strings, named by the properties' Display attributes.</summary>
-	public class Resource { }
+	public partial class Resource { }
 }
