@@ -793,3 +793,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_Square9[] cacheOBVIVAN_Square9;
+		public OBVIVAN_Square9 OBVIVAN_Square9()
+		{
+			return OBVIVAN_Square9(Input);
+		}
+
+		public OBVIVAN_Square9 OBVIVAN_Square9(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_Square9 != null)
+				for (int idx = 0; idx < cacheOBVIVAN_Square9.Length; idx++)
+					if (cacheOBVIVAN_Square9[idx] != null && cacheOBVIVAN_Square9[idx].EqualsInput(input))
+						return cacheOBVIVAN_Square9[idx];
+			return CacheIndicator<OBVIVAN_Square9>(new OBVIVAN_Square9(), input, ref cacheOBVIVAN_Square9);
+		}
+	}
+}
+
+#endregion
