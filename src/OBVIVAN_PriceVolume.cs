@@ -203,7 +203,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						Draw.Rectangle(this, "circR" + CurrentBar.ToString(), false , Time[1], Close[1], Time[5], Low[1], pEllipseDownColor, pEllipseDownColor, nEllipseOpacity);
 						if ( DrawObjects["circ1" + CurrentBar.ToString()] != null)
 							RemoveDrawObject("circ1" + CurrentBar.ToString());	
-						Draw.Line(this, "circ1" + CurrentBar.ToString(), false, Time[1], Close[1], Time[0].AddMinutes(5), Close[1], pEllipseDownColor, eVolumeLineStyle, nLineThickness);	
+						Draw.Line(this, "circ1" + CurrentBar.ToString(), false, Time[1], Close[1], Time[1].AddMinutes(5), Close[1], pEllipseDownColor, eVolumeLineStyle, nLineThickness);	
 						if ( DrawObjects["HVlow" + CurrentBar.ToString()] != null)
 							RemoveDrawObject("HVlow" + CurrentBar.ToString());	
 						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[1].ToString(), -5, Close[1]+ 1*TickSize, 0, pEllipseDownColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
@@ -562,3 +562,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion	
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_PriceVolume[] cacheOBVIVAN_PriceVolume;
+		public OBVIVAN_PriceVolume OBVIVAN_PriceVolume(NinjaTrader.Gui.DashStyleHelper volumeLineStyle)
+		{
+			return OBVIVAN_PriceVolume(Input, volumeLineStyle);
+		}
+
+		public OBVIVAN_PriceVolume OBVIVAN_PriceVolume(ISeries<double> input, NinjaTrader.Gui.DashStyleHelper volumeLineStyle)
+		{
+			if (cacheOBVIVAN_PriceVolume != null)
+				for (int idx = 0; idx < cacheOBVIVAN_PriceVolume.Length; idx++)
+					if (cacheOBVIVAN_PriceVolume[idx] != null && cacheOBVIVAN_PriceVolume[idx].VolumeLineStyle == volumeLineStyle && cacheOBVIVAN_PriceVolume[idx].EqualsInput(input))
+						return cacheOBVIVAN_PriceVolume[idx];
+			return CacheIndicator<OBVIVAN_PriceVolume>(new OBVIVAN_PriceVolume(){ VolumeLineStyle = volumeLineStyle }, input, ref cacheOBVIVAN_PriceVolume);
+		}
+	}
+}
+
+#endregion
