@@ -86,11 +86,10 @@ namespace NinjaTrader.NinjaScript.Indicators
 			if(dMarketOpen.Hour == Time[0].Hour && dMarketOpen.Minute == Time[0].Minute)
 				nOATIME 														= Time[0].AddMinutes(nMarketOpenAlertActivation).ToOADate();			
 			
-			// The sum starts with the current bar's volume, and the loop then adds bars 0 through
-			// 14, so the current bar is counted twice before dividing by 15. For example, a
-			// current volume of 300 with fourteen earlier bars of 100 gives (300 + 300 + 1400) /
-			// 15, about 133.3.
-			double nAvgVolume													= VOL()[0];
+			// The loop adds bars 0 through 14 and divides by 15: the mean volume of the current
+			// bar and the fourteen before it. For example, a current volume of 300 with fourteen
+			// earlier bars of 100 gives (300 + 1400) / 15, about 113.3.
+			double nAvgVolume													= 0;
 			// Returns before any colouring until enough bars exist for the loop to index back 14
 			// bars. Bars before that keep their default brush.
 			if(CurrentBar < 16)
@@ -968,3 +967,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion Custom NS Code
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_VolumeBars[] cacheOBVIVAN_VolumeBars;
+		public OBVIVAN_VolumeBars OBVIVAN_VolumeBars(System.Windows.Media.Brush regularVolume, int volume1, System.Windows.Media.Brush volume1Color, int volume2, System.Windows.Media.Brush volume2Color, int volume3, System.Windows.Media.Brush volume3Color, int volume4, System.Windows.Media.Brush volume4Color, int volume5, System.Windows.Media.Brush volume5Color, double volume11, double volume22, double volume33, double volume44, double volume55, System.Windows.Media.Brush candleWickUpColor, System.Windows.Media.Brush candleWickDownColor, System.Windows.Media.Brush volumeAlertColor)
+		{
+			return OBVIVAN_VolumeBars(Input, regularVolume, volume1, volume1Color, volume2, volume2Color, volume3, volume3Color, volume4, volume4Color, volume5, volume5Color, volume11, volume22, volume33, volume44, volume55, candleWickUpColor, candleWickDownColor, volumeAlertColor);
+		}
+
+		public OBVIVAN_VolumeBars OBVIVAN_VolumeBars(ISeries<double> input, System.Windows.Media.Brush regularVolume, int volume1, System.Windows.Media.Brush volume1Color, int volume2, System.Windows.Media.Brush volume2Color, int volume3, System.Windows.Media.Brush volume3Color, int volume4, System.Windows.Media.Brush volume4Color, int volume5, System.Windows.Media.Brush volume5Color, double volume11, double volume22, double volume33, double volume44, double volume55, System.Windows.Media.Brush candleWickUpColor, System.Windows.Media.Brush candleWickDownColor, System.Windows.Media.Brush volumeAlertColor)
+		{
+			if (cacheOBVIVAN_VolumeBars != null)
+				for (int idx = 0; idx < cacheOBVIVAN_VolumeBars.Length; idx++)
+					if (cacheOBVIVAN_VolumeBars[idx] != null && cacheOBVIVAN_VolumeBars[idx].RegularVolume == regularVolume && cacheOBVIVAN_VolumeBars[idx].Volume1 == volume1 && cacheOBVIVAN_VolumeBars[idx].Volume1Color == volume1Color && cacheOBVIVAN_VolumeBars[idx].Volume2 == volume2 && cacheOBVIVAN_VolumeBars[idx].Volume2Color == volume2Color && cacheOBVIVAN_VolumeBars[idx].Volume3 == volume3 && cacheOBVIVAN_VolumeBars[idx].Volume3Color == volume3Color && cacheOBVIVAN_VolumeBars[idx].Volume4 == volume4 && cacheOBVIVAN_VolumeBars[idx].Volume4Color == volume4Color && cacheOBVIVAN_VolumeBars[idx].Volume5 == volume5 && cacheOBVIVAN_VolumeBars[idx].Volume5Color == volume5Color && cacheOBVIVAN_VolumeBars[idx].Volume11 == volume11 && cacheOBVIVAN_VolumeBars[idx].Volume22 == volume22 && cacheOBVIVAN_VolumeBars[idx].Volume33 == volume33 && cacheOBVIVAN_VolumeBars[idx].Volume44 == volume44 && cacheOBVIVAN_VolumeBars[idx].Volume55 == volume55 && cacheOBVIVAN_VolumeBars[idx].CandleWickUpColor == candleWickUpColor && cacheOBVIVAN_VolumeBars[idx].CandleWickDownColor == candleWickDownColor && cacheOBVIVAN_VolumeBars[idx].VolumeAlertColor == volumeAlertColor && cacheOBVIVAN_VolumeBars[idx].EqualsInput(input))
+						return cacheOBVIVAN_VolumeBars[idx];
+			return CacheIndicator<OBVIVAN_VolumeBars>(new OBVIVAN_VolumeBars(){ RegularVolume = regularVolume, Volume1 = volume1, Volume1Color = volume1Color, Volume2 = volume2, Volume2Color = volume2Color, Volume3 = volume3, Volume3Color = volume3Color, Volume4 = volume4, Volume4Color = volume4Color, Volume5 = volume5, Volume5Color = volume5Color, Volume11 = volume11, Volume22 = volume22, Volume33 = volume33, Volume44 = volume44, Volume55 = volume55, CandleWickUpColor = candleWickUpColor, CandleWickDownColor = candleWickDownColor, VolumeAlertColor = volumeAlertColor }, input, ref cacheOBVIVAN_VolumeBars);
+		}
+	}
+}
+
+#endregion
