@@ -96,10 +96,10 @@ namespace NinjaTrader.NinjaScript.Indicators
 					Draw.Rectangle(this, "BoxA" + nCount.ToString(), false, tStartTime, dHigh, Time[0], (dHigh + dLow)/2, eBox2Color, eBox2Color, nBox1Opacity);
 					bDrawn = true;
 				}
-				// The step must come after the drawing so the next boundary is one spacing further
-				// on. Wrapping to the spacing rather than to 0 is correct because minute 0 is
-				// always tested separately.
-				nCurrentMinuteCheck += nMinuteSpacing;
+				// The step must come after the drawing so the next boundary is one spacing after
+				// this bar's minute, also when the block opened at minute 0. Wrapping to the spacing
+				// rather than to 0 is correct because minute 0 is always tested separately.
+				nCurrentMinuteCheck = Time[0].Minute + nMinuteSpacing;
 				if (nCurrentMinuteCheck >= 60) nCurrentMinuteCheck = nMinuteSpacing;
 			}else {
 				bDrawn = false;
@@ -444,3 +444,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_TimeSquare[] cacheOBVIVAN_TimeSquare;
+		public OBVIVAN_TimeSquare OBVIVAN_TimeSquare()
+		{
+			return OBVIVAN_TimeSquare(Input);
+		}
+
+		public OBVIVAN_TimeSquare OBVIVAN_TimeSquare(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_TimeSquare != null)
+				for (int idx = 0; idx < cacheOBVIVAN_TimeSquare.Length; idx++)
+					if (cacheOBVIVAN_TimeSquare[idx] != null && cacheOBVIVAN_TimeSquare[idx].EqualsInput(input))
+						return cacheOBVIVAN_TimeSquare[idx];
+			return CacheIndicator<OBVIVAN_TimeSquare>(new OBVIVAN_TimeSquare(), input, ref cacheOBVIVAN_TimeSquare);
+		}
+	}
+}
+
+#endregion
