@@ -371,3 +371,27 @@ else if (Close[0] < Close[1])
 		
 }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_UnirenkoPriceBar[] cacheOBVIVAN_UnirenkoPriceBar;
+		public OBVIVAN_UnirenkoPriceBar OBVIVAN_UnirenkoPriceBar(int openOffset, int trend, int rangeReversalSize, bool theBarNumbers, int barOffSet, bool invertNumbers, bool showDPI, bool showTickRange, bool showFibonacci, int rangeOpacity)
+		{
+			return OBVIVAN_UnirenkoPriceBar(Input, openOffset, trend, rangeReversalSize, theBarNumbers, barOffSet, invertNumbers, showDPI, showTickRange, showFibonacci, rangeOpacity);
+		}
+
+		public OBVIVAN_UnirenkoPriceBar OBVIVAN_UnirenkoPriceBar(ISeries<double> input, int openOffset, int trend, int rangeReversalSize, bool theBarNumbers, int barOffSet, bool invertNumbers, bool showDPI, bool showTickRange, bool showFibonacci, int rangeOpacity)
+		{
+			if (cacheOBVIVAN_UnirenkoPriceBar != null)
+				for (int idx = 0; idx < cacheOBVIVAN_UnirenkoPriceBar.Length; idx++)
+					if (cacheOBVIVAN_UnirenkoPriceBar[idx] != null && cacheOBVIVAN_UnirenkoPriceBar[idx].OpenOffset == openOffset && cacheOBVIVAN_UnirenkoPriceBar[idx].Trend == trend && cacheOBVIVAN_UnirenkoPriceBar[idx].RangeReversalSize == rangeReversalSize && cacheOBVIVAN_UnirenkoPriceBar[idx].theBarNumbers == theBarNumbers && cacheOBVIVAN_UnirenkoPriceBar[idx].BarOffSet == barOffSet && cacheOBVIVAN_UnirenkoPriceBar[idx].InvertNumbers == invertNumbers && cacheOBVIVAN_UnirenkoPriceBar[idx].ShowDPI == showDPI && cacheOBVIVAN_UnirenkoPriceBar[idx].ShowTickRange == showTickRange && cacheOBVIVAN_UnirenkoPriceBar[idx].ShowFibonacci == showFibonacci && cacheOBVIVAN_UnirenkoPriceBar[idx].RangeOpacity == rangeOpacity && cacheOBVIVAN_UnirenkoPriceBar[idx].EqualsInput(input))
+						return cacheOBVIVAN_UnirenkoPriceBar[idx];
+			return CacheIndicator<OBVIVAN_UnirenkoPriceBar>(new OBVIVAN_UnirenkoPriceBar(){ OpenOffset = openOffset, Trend = trend, RangeReversalSize = rangeReversalSize, theBarNumbers = theBarNumbers, BarOffSet = barOffSet, InvertNumbers = invertNumbers, ShowDPI = showDPI, ShowTickRange = showTickRange, ShowFibonacci = showFibonacci, RangeOpacity = rangeOpacity }, input, ref cacheOBVIVAN_UnirenkoPriceBar);
+		}
+	}
+}
+
+#endregion
