@@ -2588,3 +2588,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_MomentumPanel[] cacheOBVIVAN_MomentumPanel;
+		public OBVIVAN_MomentumPanel OBVIVAN_MomentumPanel(double numStdDev, int period, bool displayNonTradeColor, bool dislpayBackground)
+		{
+			return OBVIVAN_MomentumPanel(Input, numStdDev, period, displayNonTradeColor, dislpayBackground);
+		}
+
+		public OBVIVAN_MomentumPanel OBVIVAN_MomentumPanel(ISeries<double> input, double numStdDev, int period, bool displayNonTradeColor, bool dislpayBackground)
+		{
+			if (cacheOBVIVAN_MomentumPanel != null)
+				for (int idx = 0; idx < cacheOBVIVAN_MomentumPanel.Length; idx++)
+					if (cacheOBVIVAN_MomentumPanel[idx] != null && cacheOBVIVAN_MomentumPanel[idx].NumStdDev == numStdDev && cacheOBVIVAN_MomentumPanel[idx].Period == period && cacheOBVIVAN_MomentumPanel[idx].DisplayNonTradeColor == displayNonTradeColor && cacheOBVIVAN_MomentumPanel[idx].DislpayBackground == dislpayBackground && cacheOBVIVAN_MomentumPanel[idx].EqualsInput(input))
+						return cacheOBVIVAN_MomentumPanel[idx];
+			return CacheIndicator<OBVIVAN_MomentumPanel>(new OBVIVAN_MomentumPanel(){ NumStdDev = numStdDev, Period = period, DisplayNonTradeColor = displayNonTradeColor, DislpayBackground = dislpayBackground }, input, ref cacheOBVIVAN_MomentumPanel);
+		}
+	}
+}
+
+#endregion

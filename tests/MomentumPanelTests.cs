@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NinjaTrader.NinjaScript.DrawingTools;
+using NinjaTrader.NinjaScript.Indicators;
+using Xunit;
+
+namespace OBVIVAN.Tests
+{
+	public class MomentumPanelTests
+	{
+		private static double[] Ema(IList<double> x, int period)
+		{
+			double k = 2.0 / (period + 1);
+			var e = new double[x.Count];
+			for (int i = 0; i < x.Count; i++) e[i] = i == 0 ? x[0] : k * x[i] + (1 - k) * e[i - 1];
+			return e;
+		}
+
+		/// <summary>Wilder's average true range: the mean of the true ranges up to Period bars, then smoothed.</summary>
+		private static double[] Atr(IList<Bar> b, int period)
+		{
+			var a = new double[b.Count];
+			for (int i = 0; i < b.Count; i++)
+			{
+				double range = i == 0 ? b[0].High - b[0].Low : Math.Max(b[i].High, b[i - 1].Close) - Math.Min(b[i].Low, b[i - 1].Close);
+				int n = Math.Min(i + 1, period);
+				a[i] = i == 0 ? range : (a[i - 1] * (n - 1) + range) / n;
+			}
+			return a;
+		}
+
+		[Fact]
+		public void The_band_stands_on_the_SMA_of_MACD_and_a_cross_up_draws_its_lines_and_ATR_targets()
+		{
+			// Down 0.5 a bar to bar 30, then up 0.75 a bar: MACD turns and crosses its average on the way up.
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 45, i => i < 30 ? 100 - 0.5 * i : 85 + 0.75 * (i - 30));
+			var panel = new OBVIVAN_MomentumPanel { Period = 10, NumStdDev = 1.5 };
+			Chart.Run(panel, bars);
+
+			var closes = bars.Select(b => b.Close).ToList();
+			var fast = Ema(closes, 12); var slow = Ema(closes, 26);
+			var macd = closes.Select((c, i) => fast[i] - slow[i]).ToList();
+			var middle = new double[bars.Count];
+			for (int i = 0; i < bars.Count; i++)
+			{
+				int n = Math.Min(10, i + 1);
+				middle[i] = macd.Skip(i + 1 - n).Take(n).Average();
+				double sd = Chart.PopulationStdDev(macd, i, 10);
+				Assert.Equal(macd[i], panel.Momentum.GetValueAt(i), 9);
+				Assert.Equal(middle[i], panel.Middle.GetValueAt(i), 9);
+				Assert.Equal(middle[i] + 1.5 * sd, panel.Upper.GetValueAt(i), 9);
+				Assert.Equal(middle[i] - 1.5 * sd, panel.Lower.GetValueAt(i), 9);
+			}
+
+			// Momentum is below Middle from bar 4 (the first bar judged) until the bar it rises over it.
+			int cross = Enumerable.Range(5, bars.Count - 5).First(i => macd[i] > middle[i]);
+			Assert.True(Enumerable.Range(cross, bars.Count - cross).All(i => macd[i] > middle[i]));
+			Assert.Equal(bars[4].Time, Assert.IsType<VerticalLine>(panel.DrawObjects["4Crossed"]).StartAnchor.Time);
+			foreach (var tag in new[] { "Crossed", "Crossedp" })
+				Assert.Equal(bars[cross].Time, Assert.IsType<VerticalLine>(panel.DrawObjects[cross + tag]).StartAnchor.Time);
+
+			// Long targets: the cross bar's close plus ATR(4) times 1.27, 2, 3, 4; the limit 0.618 and the stop 2 below it.
+			double close = bars[cross].Close, atr = Atr(bars, 4)[cross];
+			var targets = new Dictionary<string, double>
+			{
+				{ "ATR1", close + 1.27 * atr }, { "ATR2", close + 2 * atr }, { "ATR3", close + 3 * atr }, { "ATR4", close + 4 * atr },
+				{ "ATR7", close - 0.618 * atr }, { "ATR8", close - 2 * atr }, { "ClosePrice", close },
+			};
+			foreach (var t in targets)
+			{
+				var line = Assert.IsType<Line>(panel.DrawObjects[t.Key + "1"]);
+				Assert.Equal(bars[cross - 1].Time, line.StartAnchor.Time);
+				Assert.Equal(bars.Last().Time, line.EndAnchor.Time);
+				Assert.Equal(t.Value, line.StartAnchor.Price, 9);
+				Assert.Equal(t.Value, line.EndAnchor.Price, 9);
+			}
+			Assert.Null(panel.DrawObjects["ATR51"]);
+		}
+	}
+}
