@@ -846,3 +846,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion template Functions
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_IntradayPivots[] cacheOBVIVAN_IntradayPivots;
+		public OBVIVAN_IntradayPivots OBVIVAN_IntradayPivots()
+		{
+			return OBVIVAN_IntradayPivots(Input);
+		}
+
+		public OBVIVAN_IntradayPivots OBVIVAN_IntradayPivots(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_IntradayPivots != null)
+				for (int idx = 0; idx < cacheOBVIVAN_IntradayPivots.Length; idx++)
+					if (cacheOBVIVAN_IntradayPivots[idx] != null && cacheOBVIVAN_IntradayPivots[idx].EqualsInput(input))
+						return cacheOBVIVAN_IntradayPivots[idx];
+			return CacheIndicator<OBVIVAN_IntradayPivots>(new OBVIVAN_IntradayPivots(), input, ref cacheOBVIVAN_IntradayPivots);
+		}
+	}
+}
+
+#endregion
