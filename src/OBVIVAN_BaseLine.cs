@@ -1625,3 +1625,27 @@ namespace NinjaTrader.NinjaScript.Indicators
         #endregion       
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_BaseLine[] cacheOBVIVAN_BaseLine;
+		public OBVIVAN_BaseLine OBVIVAN_BaseLine()
+		{
+			return OBVIVAN_BaseLine(Input);
+		}
+
+		public OBVIVAN_BaseLine OBVIVAN_BaseLine(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_BaseLine != null)
+				for (int idx = 0; idx < cacheOBVIVAN_BaseLine.Length; idx++)
+					if (cacheOBVIVAN_BaseLine[idx] != null && cacheOBVIVAN_BaseLine[idx].EqualsInput(input))
+						return cacheOBVIVAN_BaseLine[idx];
+			return CacheIndicator<OBVIVAN_BaseLine>(new OBVIVAN_BaseLine(), input, ref cacheOBVIVAN_BaseLine);
+		}
+	}
+}
+
+#endregion

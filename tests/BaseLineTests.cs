@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NinjaTrader.NinjaScript.Indicators;
+using Xunit;
+
+namespace OBVIVAN.Tests
+{
+	public class BaseLineTests
+	{
+		private static double Mean14(List<Bar> bars, int end)
+		{
+			int n = Math.Min(14, end + 1);
+			return bars.Skip(end - n + 1).Take(n).Average(b => b.Close);
+		}
+
+		[Fact]
+		public void FastLine_and_BaseLine_are_the_Bollinger_middles_of_the_P_and_5P_series_and_DEV_is_one_StdDev_about_BaseLine()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 240, i => 100 + 5 * Math.Sin(i / 23.0) + (i % 4) * 0.25);
+			var baseLine = new OBVIVAN_BaseLine { UseChartTimeFrame = false, BaseLineTime = 2, DisplayStandardDeviation = true };
+			Chart.Run(baseLine, bars);
+			List<Bar> p = MinuteBars.Aggregate(bars, 2), p5 = MinuteBars.Aggregate(bars, 10);
+			var closes5 = p5.Select(b => b.Close).ToList();
+			int checkedBars = 0;
+			for (int i = 0; i < bars.Count; i++)
+			{
+				// The newest bar of each series closed at or before this chart bar: at equal times the
+				// chart's bar runs first and the added series then writes onto it.
+				int k1 = p.FindLastIndex(b => b.Time <= bars[i].Time), k2 = p5.FindLastIndex(b => b.Time <= bars[i].Time);
+				if (k2 <= 5) continue;
+				Assert.Equal(Mean14(p, k1), baseLine.FastLine.GetValueAt(i), 9);
+				Assert.Equal(Mean14(p5, k2), baseLine.BaseLine.GetValueAt(i), 9);
+				double sd = Chart.PopulationStdDev(closes5, k2, 14);
+				Assert.Equal(Mean14(p5, k2) + sd, baseLine.DEV.GetValueAt(i), 9);
+				Assert.Equal(Mean14(p5, k2) - sd, baseLine.DEV1.GetValueAt(i), 9);
+				checkedBars++;
+			}
+			Assert.True(checkedBars > 150);
+		}
+	}
+}
