@@ -898,3 +898,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		}
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_MultiSwing[] cacheOBVIVAN_MultiSwing;
+		public OBVIVAN_MultiSwing OBVIVAN_MultiSwing()
+		{
+			return OBVIVAN_MultiSwing(Input);
+		}
+
+		public OBVIVAN_MultiSwing OBVIVAN_MultiSwing(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_MultiSwing != null)
+				for (int idx = 0; idx < cacheOBVIVAN_MultiSwing.Length; idx++)
+					if (cacheOBVIVAN_MultiSwing[idx] != null && cacheOBVIVAN_MultiSwing[idx].EqualsInput(input))
+						return cacheOBVIVAN_MultiSwing[idx];
+			return CacheIndicator<OBVIVAN_MultiSwing>(new OBVIVAN_MultiSwing(), input, ref cacheOBVIVAN_MultiSwing);
+		}
+	}
+}
+
+#endregion
