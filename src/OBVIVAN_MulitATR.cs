@@ -1352,3 +1352,27 @@ public System.Windows.Media.Brush FindColor (string sColor)
 		#endregion
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_MulitATR[] cacheOBVIVAN_MulitATR;
+		public OBVIVAN_MulitATR OBVIVAN_MulitATR()
+		{
+			return OBVIVAN_MulitATR(Input);
+		}
+
+		public OBVIVAN_MulitATR OBVIVAN_MulitATR(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_MulitATR != null)
+				for (int idx = 0; idx < cacheOBVIVAN_MulitATR.Length; idx++)
+					if (cacheOBVIVAN_MulitATR[idx] != null && cacheOBVIVAN_MulitATR[idx].EqualsInput(input))
+						return cacheOBVIVAN_MulitATR[idx];
+			return CacheIndicator<OBVIVAN_MulitATR>(new OBVIVAN_MulitATR(), input, ref cacheOBVIVAN_MulitATR);
+		}
+	}
+}
+
+#endregion

@@ -45,7 +45,7 @@ namespace NinjaTrader.Gui
 
 namespace NinjaTrader.Core
 {
-	public static class Globals
+	public static partial class Globals
 	{
 		/// <summary>The host's install folder: here, the folder the program runs from.</summary>
 		public static string InstallDir { get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'); } }
