@@ -1,16 +1,13 @@
-// Stands in for the host's rendering members of a script: OnRender, the chart control, scale and
-// panel it is given, the Direct2D render target, the WPF-to-Direct2D brush conversion and the
-// DirectWrite factory. Direct2D can't run here, so the chart run never calls OnRender and these
-// are plain: no render target is made (RenderTarget is null) and the panel is at (0, 0), 0 by 0.
+// Stands in for the host's Direct2D rendering members of a script: the render target OnRender
+// draws on, the panel's position and size in pixels, the WPF-to-Direct2D brush conversion and the
+// DirectWrite factory. Direct2D can't run here, so these are plain: no render target is made
+// (RenderTarget is null) and the panel is at (0, 0), 0 by 0. An OnRender body that draws through
+// them (MulitATR's) is not run.
 using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Gui.Chart
 {
-	public class ChartControl { }
-
-	public class ChartScale { }
-
-	public class ChartPanel
+	public partial class ChartPanel
 	{
 		public int X { get; set; }
 		public int Y { get; set; }
@@ -23,10 +20,7 @@ namespace NinjaTrader.NinjaScript
 {
 	public abstract partial class NinjaScriptBase
 	{
-		public ChartPanel ChartPanel { get; } = new ChartPanel();
 		public SharpDX.Direct2D1.RenderTarget RenderTarget { get; internal set; }
-
-		protected virtual void OnRender(ChartControl chartControl, ChartScale chartScale) { }
 	}
 }
 
