@@ -3,8 +3,6 @@
 // DirectWrite factory. Direct2D can't run here, so these are plain: no render target is made
 // (RenderTarget is null) and the panel is at (0, 0), 0 by 0. An OnRender body that draws through
 // them (MulitATR's) is not run.
-using NinjaTrader.Gui.Chart;
-
 namespace NinjaTrader.Gui.Chart
 {
 	public partial class ChartPanel
