@@ -531,7 +531,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
             // find swings
             //main chartFrame        
-            if (BarsInProgress != 0)
+            if (BarsInProgress != 0 && CurrentBar > nStrength)
             {
 
                 // Swing values are read nStrength bars back, where a swing can first be confirmed.
@@ -2632,4 +2632,34 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 
     }
+
+	/// <summary>
+	/// The minute series the signals are read from and rounded to when neither the chart's time
+	/// frame nor the average bar gap chooses it: one value a series added in Configure.
+	/// </summary>
+	public enum eCalvilioTimeSearch { ONE, TWO, THREE, FIVE, TEN, FIFTEEN, THIRTY, SIXTY }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_TimeScanner[] cacheOBVIVAN_TimeScanner;
+		public OBVIVAN_TimeScanner OBVIVAN_TimeScanner(string tagName, bool useChartTimeFrame, bool useFixedTime, eCalvilioTimeSearch eCalvilioTimeToCheck, bool displayNonTradeColor, int barsBack, int tickFilterLow)
+		{
+			return OBVIVAN_TimeScanner(Input, tagName, useChartTimeFrame, useFixedTime, eCalvilioTimeToCheck, displayNonTradeColor, barsBack, tickFilterLow);
+		}
+
+		public OBVIVAN_TimeScanner OBVIVAN_TimeScanner(ISeries<double> input, string tagName, bool useChartTimeFrame, bool useFixedTime, eCalvilioTimeSearch eCalvilioTimeToCheck, bool displayNonTradeColor, int barsBack, int tickFilterLow)
+		{
+			if (cacheOBVIVAN_TimeScanner != null)
+				for (int idx = 0; idx < cacheOBVIVAN_TimeScanner.Length; idx++)
+					if (cacheOBVIVAN_TimeScanner[idx] != null && cacheOBVIVAN_TimeScanner[idx].TagName == tagName && cacheOBVIVAN_TimeScanner[idx].UseChartTimeFrame == useChartTimeFrame && cacheOBVIVAN_TimeScanner[idx].UseFixedTime == useFixedTime && cacheOBVIVAN_TimeScanner[idx].eCalvilioTimeToCheck == eCalvilioTimeToCheck && cacheOBVIVAN_TimeScanner[idx].DisplayNonTradeColor == displayNonTradeColor && cacheOBVIVAN_TimeScanner[idx].BarsBack == barsBack && cacheOBVIVAN_TimeScanner[idx].TickFilterLow == tickFilterLow && cacheOBVIVAN_TimeScanner[idx].EqualsInput(input))
+						return cacheOBVIVAN_TimeScanner[idx];
+			return CacheIndicator<OBVIVAN_TimeScanner>(new OBVIVAN_TimeScanner(){ TagName = tagName, UseChartTimeFrame = useChartTimeFrame, UseFixedTime = useFixedTime, eCalvilioTimeToCheck = eCalvilioTimeToCheck, DisplayNonTradeColor = displayNonTradeColor, BarsBack = barsBack, TickFilterLow = tickFilterLow }, input, ref cacheOBVIVAN_TimeScanner);
+		}
+	}
+}
+
+#endregion
