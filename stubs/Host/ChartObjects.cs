@@ -21,7 +21,7 @@ namespace NinjaTrader.Gui.Chart
 		public DependencyObject Parent { get; internal set; }
 	}
 
-	public class ChartPanel
+	public partial class ChartPanel
 	{
 		internal ChartPanel()
 		{
