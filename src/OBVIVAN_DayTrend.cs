@@ -2428,3 +2428,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 
     }
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_DayTrend[] cacheOBVIVAN_DayTrend;
+		public OBVIVAN_DayTrend OBVIVAN_DayTrend(int swingSize, int ticksBack)
+		{
+			return OBVIVAN_DayTrend(Input, swingSize, ticksBack);
+		}
+
+		public OBVIVAN_DayTrend OBVIVAN_DayTrend(ISeries<double> input, int swingSize, int ticksBack)
+		{
+			if (cacheOBVIVAN_DayTrend != null)
+				for (int idx = 0; idx < cacheOBVIVAN_DayTrend.Length; idx++)
+					if (cacheOBVIVAN_DayTrend[idx] != null && cacheOBVIVAN_DayTrend[idx].SwingSize == swingSize && cacheOBVIVAN_DayTrend[idx].TicksBack == ticksBack && cacheOBVIVAN_DayTrend[idx].EqualsInput(input))
+						return cacheOBVIVAN_DayTrend[idx];
+			return CacheIndicator<OBVIVAN_DayTrend>(new OBVIVAN_DayTrend(){ SwingSize = swingSize, TicksBack = ticksBack }, input, ref cacheOBVIVAN_DayTrend);
+		}
+	}
+}
+
+#endregion
