@@ -1526,6 +1526,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 					// The same tag redraws the open line thicker, from the primary open time.
 					Draw.Line(this, "OpenPriceLine", false, tStartTime, dInitialOpen, tStartTime.AddHours(nDaysAhead*24), dInitialOpen, Brushes.Purple, DashStyleHelper.Solid, 4);					
 				}
+				if(!bOpenMinute) bOpen = false;
 			}
 			
 			if(BarsInProgress == 0)
@@ -2670,3 +2671,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		
 	}
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_MarketOpen[] cacheOBVIVAN_MarketOpen;
+		public OBVIVAN_MarketOpen OBVIVAN_MarketOpen()
+		{
+			return OBVIVAN_MarketOpen(Input);
+		}
+
+		public OBVIVAN_MarketOpen OBVIVAN_MarketOpen(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_MarketOpen != null)
+				for (int idx = 0; idx < cacheOBVIVAN_MarketOpen.Length; idx++)
+					if (cacheOBVIVAN_MarketOpen[idx] != null && cacheOBVIVAN_MarketOpen[idx].EqualsInput(input))
+						return cacheOBVIVAN_MarketOpen[idx];
+			return CacheIndicator<OBVIVAN_MarketOpen>(new OBVIVAN_MarketOpen(), input, ref cacheOBVIVAN_MarketOpen);
+		}
+	}
+}
+
+#endregion

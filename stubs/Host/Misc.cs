@@ -45,7 +45,7 @@ namespace NinjaTrader.Gui
 
 namespace NinjaTrader.Core
 {
-	public static class Globals
+	public static partial class Globals
 	{
 		/// <summary>The host's install folder: here, the folder the program runs from.</summary>
 		public static string InstallDir { get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'); } }
@@ -55,5 +55,5 @@ namespace NinjaTrader.Core
 namespace NinjaTrader.Custom
 {
 	/// <summary>The host's resource strings, named by the properties' Display attributes.</summary>
-	public class Resource { }
+	public partial class Resource { }
 }

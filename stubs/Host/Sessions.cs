@@ -1,0 +1,32 @@
+// Stands in for the host's session iterator and bars type, as OBVIVAN_MarketOpen calls them: the
+// trading day a bar falls in (a new session starts where the date changes, as the chart run has
+// it) and whether the bars are intraday.
+using System;
+
+namespace NinjaTrader.Data
+{
+	public class SessionIterator
+	{
+		public SessionIterator(Bars bars) { Bars = bars; }
+
+		public Bars Bars { get; private set; }
+
+		/// <summary>The trading day of a bar time: its date.</summary>
+		public DateTime GetTradingDay(DateTime time) { return time.Date; }
+	}
+
+	/// <summary>The kind of bars: intraday for tick, volume, range, second and minute bars.</summary>
+	public class BarsType
+	{
+		public BarsType(BarsPeriod period) { BarsPeriod = period; }
+
+		public BarsPeriod BarsPeriod { get; private set; }
+
+		public bool IsIntraday { get { return BarsPeriod.BarsPeriodType < BarsPeriodType.Day; } }
+	}
+
+	public partial class Bars
+	{
+		public BarsType BarsType { get { return new BarsType(BarsPeriod); } }
+	}
+}
