@@ -21,6 +21,8 @@ using System.Xml.Serialization;
 
 
 using DashStyleHelper = NinjaTrader.Gui.DashStyleHelper;
+using Brush = System.Windows.Media.Brush;
+using NinjaTrader.NinjaScript.DrawingTools;
 
 #endregion
 
@@ -1101,3 +1103,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 	
 
 }
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_Direction[] cacheOBVIVAN_Direction;
+		public OBVIVAN_Direction OBVIVAN_Direction(bool showTrendBackground, int backGroundOpacity, bool showHistogram, System.Windows.Media.Brush histogramUper, System.Windows.Media.Brush histogramDowner, System.Windows.Media.Brush histogramCaution, int histograqmOpacity, int chopOpacity, bool showHistogramLine, int histogramLineSize, System.Windows.Media.Brush histogramLiner, bool showEnergyLine, int energyLineSize, System.Windows.Media.Brush energyLiner, System.Windows.Media.Brush energyLineCrossover, bool displyChopZone, double upperZoneLevel, double lowerZoneLevel, int opacity, int outsideOpacity)
+		{
+			return OBVIVAN_Direction(Input, showTrendBackground, backGroundOpacity, showHistogram, histogramUper, histogramDowner, histogramCaution, histograqmOpacity, chopOpacity, showHistogramLine, histogramLineSize, histogramLiner, showEnergyLine, energyLineSize, energyLiner, energyLineCrossover, displyChopZone, upperZoneLevel, lowerZoneLevel, opacity, outsideOpacity);
+		}
+
+		public OBVIVAN_Direction OBVIVAN_Direction(ISeries<double> input, bool showTrendBackground, int backGroundOpacity, bool showHistogram, System.Windows.Media.Brush histogramUper, System.Windows.Media.Brush histogramDowner, System.Windows.Media.Brush histogramCaution, int histograqmOpacity, int chopOpacity, bool showHistogramLine, int histogramLineSize, System.Windows.Media.Brush histogramLiner, bool showEnergyLine, int energyLineSize, System.Windows.Media.Brush energyLiner, System.Windows.Media.Brush energyLineCrossover, bool displyChopZone, double upperZoneLevel, double lowerZoneLevel, int opacity, int outsideOpacity)
+		{
+			if (cacheOBVIVAN_Direction != null)
+				for (int idx = 0; idx < cacheOBVIVAN_Direction.Length; idx++)
+					if (cacheOBVIVAN_Direction[idx] != null && cacheOBVIVAN_Direction[idx].ShowTrendBackground == showTrendBackground && cacheOBVIVAN_Direction[idx].BackGroundOpacity == backGroundOpacity && cacheOBVIVAN_Direction[idx].ShowHistogram == showHistogram && cacheOBVIVAN_Direction[idx].HistogramUper == histogramUper && cacheOBVIVAN_Direction[idx].HistogramDowner == histogramDowner && cacheOBVIVAN_Direction[idx].HistogramCaution == histogramCaution && cacheOBVIVAN_Direction[idx].HistograqmOpacity == histograqmOpacity && cacheOBVIVAN_Direction[idx].ChopOpacity == chopOpacity && cacheOBVIVAN_Direction[idx].ShowHistogramLine == showHistogramLine && cacheOBVIVAN_Direction[idx].HistogramLineSize == histogramLineSize && cacheOBVIVAN_Direction[idx].HistogramLiner == histogramLiner && cacheOBVIVAN_Direction[idx].ShowEnergyLine == showEnergyLine && cacheOBVIVAN_Direction[idx].EnergyLineSize == energyLineSize && cacheOBVIVAN_Direction[idx].EnergyLiner == energyLiner && cacheOBVIVAN_Direction[idx].EnergyLineCrossover == energyLineCrossover && cacheOBVIVAN_Direction[idx].DisplyChopZone == displyChopZone && cacheOBVIVAN_Direction[idx].UpperZoneLevel == upperZoneLevel && cacheOBVIVAN_Direction[idx].LowerZoneLevel == lowerZoneLevel && cacheOBVIVAN_Direction[idx].Opacity == opacity && cacheOBVIVAN_Direction[idx].OutsideOpacity == outsideOpacity && cacheOBVIVAN_Direction[idx].EqualsInput(input))
+						return cacheOBVIVAN_Direction[idx];
+			return CacheIndicator<OBVIVAN_Direction>(new OBVIVAN_Direction(){ ShowTrendBackground = showTrendBackground, BackGroundOpacity = backGroundOpacity, ShowHistogram = showHistogram, HistogramUper = histogramUper, HistogramDowner = histogramDowner, HistogramCaution = histogramCaution, HistograqmOpacity = histograqmOpacity, ChopOpacity = chopOpacity, ShowHistogramLine = showHistogramLine, HistogramLineSize = histogramLineSize, HistogramLiner = histogramLiner, ShowEnergyLine = showEnergyLine, EnergyLineSize = energyLineSize, EnergyLiner = energyLiner, EnergyLineCrossover = energyLineCrossover, DisplyChopZone = displyChopZone, UpperZoneLevel = upperZoneLevel, LowerZoneLevel = lowerZoneLevel, Opacity = opacity, OutsideOpacity = outsideOpacity }, input, ref cacheOBVIVAN_Direction);
+		}
+	}
+}
+
+#endregion
