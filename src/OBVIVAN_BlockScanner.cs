@@ -15,6 +15,24 @@ namespace NinjaTrader.NinjaScript.Indicators
 	/// </summary>
 	public class OBVIVAN_BlockScanner : Indicator
 	{
+    /// <summary>
+    /// One recorded block: its bar number, its type (bid, ask or market), its time and its volume.
+    /// </summary>
+    public class ABC123SBlockInformation
+    {
+        public int BarNumber;
+        public string VolumeType;
+        public DateTime TimeStamp;
+        public double Volume;
+        public ABC123SBlockInformation(int nBarNumber, string sVolumeType, DateTime tTimeStamp, double dVolume)
+        {
+            BarNumber = nBarNumber;
+            VolumeType = sVolumeType;
+            TimeStamp = tTimeStamp;
+            Volume = dVolume;
+        }
+    }
+
     private int tChartTimeFrameInMinutes = 1;
     public double                 Volume0;
     public double                Volume1;
@@ -1167,3 +1185,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_BlockScanner[] cacheOBVIVAN_BlockScanner;
+		public OBVIVAN_BlockScanner OBVIVAN_BlockScanner()
+		{
+			return OBVIVAN_BlockScanner(Input);
+		}
+
+		public OBVIVAN_BlockScanner OBVIVAN_BlockScanner(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_BlockScanner != null)
+				for (int idx = 0; idx < cacheOBVIVAN_BlockScanner.Length; idx++)
+					if (cacheOBVIVAN_BlockScanner[idx] != null && cacheOBVIVAN_BlockScanner[idx].EqualsInput(input))
+						return cacheOBVIVAN_BlockScanner[idx];
+			return CacheIndicator<OBVIVAN_BlockScanner>(new OBVIVAN_BlockScanner(), input, ref cacheOBVIVAN_BlockScanner);
+		}
+	}
+}
+
+#endregion
