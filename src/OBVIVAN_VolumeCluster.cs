@@ -706,3 +706,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_VolumeCluster[] cacheOBVIVAN_VolumeCluster;
+		public OBVIVAN_VolumeCluster OBVIVAN_VolumeCluster()
+		{
+			return OBVIVAN_VolumeCluster(Input);
+		}
+
+		public OBVIVAN_VolumeCluster OBVIVAN_VolumeCluster(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_VolumeCluster != null)
+				for (int idx = 0; idx < cacheOBVIVAN_VolumeCluster.Length; idx++)
+					if (cacheOBVIVAN_VolumeCluster[idx] != null && cacheOBVIVAN_VolumeCluster[idx].EqualsInput(input))
+						return cacheOBVIVAN_VolumeCluster[idx];
+			return CacheIndicator<OBVIVAN_VolumeCluster>(new OBVIVAN_VolumeCluster(), input, ref cacheOBVIVAN_VolumeCluster);
+		}
+	}
+}
+
+#endregion
