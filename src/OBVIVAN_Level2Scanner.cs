@@ -237,9 +237,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 	            RemoveDrawObject("Ask" + nCountAsk.ToString());
 				RemoveDrawObject("AskVolume" + nCountAsk.ToString());
                 // Matching rows are numbered in order of appearance, not by depth position. For
-                // example, if rows 0 and 3 reach the limit, they become Ask0 and Ask1. A slot is
-                // only removed while its counter is walked, so objects with higher numbers from an
-                // earlier, larger pass are left on the chart.
+                // example, if rows 0 and 3 reach the limit, they become Ask0 and Ask1. Higher numbers
+                // left from an earlier, larger pass are removed after the loop.
                 if (nLimitSize <= askRows[i].Volume)
                 {
                     Draw.HorizontalLine(this, "Ask" + nCountAsk, askRows[i].Price, pAskColor, eLevel2LineStyle, nLineWidth, true);
@@ -249,6 +248,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     nCountAsk++;
                 }
             }
+			for (int i = nCountAsk; i < 100; i++) { RemoveDrawObject("Ask" + i); RemoveDrawObject("AskVolume" + i); }
 			
             for (int i = 0; i < 100 && i < bidRows.Count; i++)
             {
@@ -262,6 +262,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     nCountBid++;
                 }
             }
+			for (int i = nCountBid; i < 100; i++) { RemoveDrawObject("Bid" + i); RemoveDrawObject("BidVolume" + i); }
         }
 
 		public void SaveTemplateParameters()
@@ -587,3 +588,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_Level2Scanner[] cacheOBVIVAN_Level2Scanner;
+		public OBVIVAN_Level2Scanner OBVIVAN_Level2Scanner()
+		{
+			return OBVIVAN_Level2Scanner(Input);
+		}
+
+		public OBVIVAN_Level2Scanner OBVIVAN_Level2Scanner(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_Level2Scanner != null)
+				for (int idx = 0; idx < cacheOBVIVAN_Level2Scanner.Length; idx++)
+					if (cacheOBVIVAN_Level2Scanner[idx] != null && cacheOBVIVAN_Level2Scanner[idx].EqualsInput(input))
+						return cacheOBVIVAN_Level2Scanner[idx];
+			return CacheIndicator<OBVIVAN_Level2Scanner>(new OBVIVAN_Level2Scanner(), input, ref cacheOBVIVAN_Level2Scanner);
+		}
+	}
+}
+
+#endregion
