@@ -64,8 +64,8 @@ namespace NinjaTrader.NinjaScript
 
 		/// <summary>
 		/// The realtime session: the ticks and depth lines after the history, in time order. Each
-		/// tick goes to every series of the chart's instrument, then comes OnMarketData (Bid and Ask
-		/// when the line gives them, then Last), then OnBarUpdate as Calculate asks: on each tick,
+		/// tick goes to every series of the chart's instrument, then comes OnBarUpdate as Calculate
+		/// asks, then OnMarketData (Bid and Ask when the line gives them, then Last): on each tick,
 		/// on a change of price (and a bar's first tick), or on a bar's close (processed on the
 		/// first tick of the next bar; a bar of the history is processed again only if realtime
 		/// ticks went on into it: the last bar of a Tick n or Minute n series, say).
@@ -101,10 +101,9 @@ namespace NinjaTrader.NinjaScript
 					closes[k] = series[k].Count > 0 ? series[k].GetClose(series[k].Count - 1) : double.NaN;
 					begins[k] = series[k].AddTick(t.Time, t.Price, t.Volume);
 				}
-			Script.BarsInProgress = 0;
-			if (!double.IsNaN(t.Bid)) MarketData(MarketDataType.Bid, Script.currentBid = t.Bid, 0, t.Time);
-			if (!double.IsNaN(t.Ask)) MarketData(MarketDataType.Ask, Script.currentAsk = t.Ask, 0, t.Time);
-			MarketData(MarketDataType.Last, Script.lastPrice = t.Price, t.Volume, t.Time);
+			if (!double.IsNaN(t.Bid)) Script.currentBid = t.Bid;
+			if (!double.IsNaN(t.Ask)) Script.currentAsk = t.Ask;
+			Script.lastPrice = t.Price;
 			for (int k = 0; k < series.Count; k++)
 			{
 				if (series[k].Instrument != Primary.Instrument) continue;
@@ -117,6 +116,12 @@ namespace NinjaTrader.NinjaScript
 				else if (Script.Calculate == Calculate.OnEachTick || begins[k] || t.Price != closes[k])
 					BarUpdate(k, last, begins[k]);
 			}
+			// The bar is updated first: on a bar's first tick the script closes out the bar before
+			// (OBVIVAN_VolumeCluster's trades of the closed bar), then the tick's trade comes.
+			Script.BarsInProgress = 0;
+			if (!double.IsNaN(t.Bid)) MarketData(MarketDataType.Bid, t.Bid, 0, t.Time);
+			if (!double.IsNaN(t.Ask)) MarketData(MarketDataType.Ask, t.Ask, 0, t.Time);
+			MarketData(MarketDataType.Last, t.Price, t.Volume, t.Time);
 		}
 
 		private void MarketData(MarketDataType type, double price, long volume, DateTime time)
