@@ -165,8 +165,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 			if (IsFirstTickOfBar)
 			{
 				
-				// Get EMA Slope
-				if( CurrentBar > 2 && BarsInProgress == 0)
+				// Get EMA Slope (the slopes below read 10 bars back, so 10 bars must exist)
+				if( CurrentBar > 9 && BarsInProgress == 0)
 				{
 					dEMA20 = EMA(20)[0];
 					dEMA20Old = EMA(20)[1];
@@ -1966,6 +1966,23 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 namespace NinjaTrader.NinjaScript.Indicators
 {
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_SuperTrend[] cacheOBVIVAN_SuperTrend;
+		public OBVIVAN_SuperTrend OBVIVAN_SuperTrend(System.Windows.Media.Brush crossoverColor, NinjaTrader.Gui.DashStyleHelper priceLineStyle)
+		{
+			return OBVIVAN_SuperTrend(Input, crossoverColor, priceLineStyle);
+		}
+
+		public OBVIVAN_SuperTrend OBVIVAN_SuperTrend(ISeries<double> input, System.Windows.Media.Brush crossoverColor, NinjaTrader.Gui.DashStyleHelper priceLineStyle)
+		{
+			if (cacheOBVIVAN_SuperTrend != null)
+				for (int idx = 0; idx < cacheOBVIVAN_SuperTrend.Length; idx++)
+					if (cacheOBVIVAN_SuperTrend[idx] != null && cacheOBVIVAN_SuperTrend[idx].CrossoverColor == crossoverColor && cacheOBVIVAN_SuperTrend[idx].PriceLineStyle == priceLineStyle && cacheOBVIVAN_SuperTrend[idx].EqualsInput(input))
+						return cacheOBVIVAN_SuperTrend[idx];
+			return CacheIndicator<OBVIVAN_SuperTrend>(new OBVIVAN_SuperTrend(){ CrossoverColor = crossoverColor, PriceLineStyle = priceLineStyle }, input, ref cacheOBVIVAN_SuperTrend);
+		}
+	}
 }
 
 #endregion
