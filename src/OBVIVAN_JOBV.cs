@@ -1337,3 +1337,28 @@ namespace NinjaTrader.NinjaScript.Indicators
         #endregion
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_JOBV[] cacheOBVIVAN_JOBV;
+		public OBVIVAN_JOBV OBVIVAN_JOBV()
+		{
+			return OBVIVAN_JOBV(Input);
+		}
+
+		public OBVIVAN_JOBV OBVIVAN_JOBV(ISeries<double> input)
+		{
+			if (cacheOBVIVAN_JOBV != null)
+				for (int idx = 0; idx < cacheOBVIVAN_JOBV.Length; idx++)
+					if (cacheOBVIVAN_JOBV[idx] != null && cacheOBVIVAN_JOBV[idx].EqualsInput(input))
+						return cacheOBVIVAN_JOBV[idx];
+			return CacheIndicator<OBVIVAN_JOBV>(new OBVIVAN_JOBV(), input, ref cacheOBVIVAN_JOBV);
+		}
+	}
+}
+
+#endregion
