@@ -1898,3 +1898,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 		
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_FibTarget[] cacheOBVIVAN_FibTarget;
+		public OBVIVAN_FibTarget OBVIVAN_FibTarget(int swingSize, NinjaTrader.Gui.DashStyleHelper retraceLineStyle, NinjaTrader.Gui.DashStyleHelper target1LineStyle, NinjaTrader.Gui.DashStyleHelper target2LineStyle, NinjaTrader.Gui.DashStyleHelper lightRetraceLineStyle, NinjaTrader.Gui.DashStyleHelper trendLineStyle)
+		{
+			return OBVIVAN_FibTarget(Input, swingSize, retraceLineStyle, target1LineStyle, target2LineStyle, lightRetraceLineStyle, trendLineStyle);
+		}
+
+		public OBVIVAN_FibTarget OBVIVAN_FibTarget(ISeries<double> input, int swingSize, NinjaTrader.Gui.DashStyleHelper retraceLineStyle, NinjaTrader.Gui.DashStyleHelper target1LineStyle, NinjaTrader.Gui.DashStyleHelper target2LineStyle, NinjaTrader.Gui.DashStyleHelper lightRetraceLineStyle, NinjaTrader.Gui.DashStyleHelper trendLineStyle)
+		{
+			if (cacheOBVIVAN_FibTarget != null)
+				for (int idx = 0; idx < cacheOBVIVAN_FibTarget.Length; idx++)
+					if (cacheOBVIVAN_FibTarget[idx] != null && cacheOBVIVAN_FibTarget[idx].SwingSize == swingSize && cacheOBVIVAN_FibTarget[idx].RetraceLineStyle == retraceLineStyle && cacheOBVIVAN_FibTarget[idx].Target1LineStyle == target1LineStyle && cacheOBVIVAN_FibTarget[idx].Target2LineStyle == target2LineStyle && cacheOBVIVAN_FibTarget[idx].LightRetraceLineStyle == lightRetraceLineStyle && cacheOBVIVAN_FibTarget[idx].TrendLineStyle == trendLineStyle && cacheOBVIVAN_FibTarget[idx].EqualsInput(input))
+						return cacheOBVIVAN_FibTarget[idx];
+			return CacheIndicator<OBVIVAN_FibTarget>(new OBVIVAN_FibTarget(){ SwingSize = swingSize, RetraceLineStyle = retraceLineStyle, Target1LineStyle = target1LineStyle, Target2LineStyle = target2LineStyle, LightRetraceLineStyle = lightRetraceLineStyle, TrendLineStyle = trendLineStyle }, input, ref cacheOBVIVAN_FibTarget);
+		}
+	}
+}
+
+#endregion

@@ -16,6 +16,8 @@ namespace NinjaTrader.NinjaScript.DrawingTools
 		public DateTime Time { get; set; }
 		public int BarIndex { get; set; }
 		public double Price { get; set; }
+		/// <summary>Whether a script drew the anchor (Draw.* does); not the user.</summary>
+		public bool IsNinjaScriptDrawn { get; set; }
 	}
 
 	public interface IDrawingTool
@@ -130,12 +132,12 @@ namespace NinjaTrader.NinjaScript.DrawingTools
 			var bars = owner.Bars;
 			int index = owner.CurrentBars[0] - barsAgo;
 			var time = index >= 0 && index < bars.Count ? bars.GetTime(index) : bars.GetTime(Math.Max(0, Math.Min(bars.Count - 1, index)));
-			return new ChartAnchor { Time = time, BarIndex = index, Price = price };
+			return new ChartAnchor { Time = time, BarIndex = index, Price = price, IsNinjaScriptDrawn = true };
 		}
 
 		internal static ChartAnchor Anchor(NinjaScriptBase owner, DateTime time, double price)
 		{
-			return new ChartAnchor { Time = time, BarIndex = owner.Bars.GetBar(time), Price = price };
+			return new ChartAnchor { Time = time, BarIndex = owner.Bars.GetBar(time), Price = price, IsNinjaScriptDrawn = true };
 		}
 
 		public static Rectangle Rectangle(NinjaScriptBase owner, string tag, bool isAutoScale, DateTime startTime, double startY, DateTime endTime, double endY, Brush brush, Brush areaBrush, int areaOpacity)
