@@ -1997,3 +1997,28 @@ namespace NinjaTrader.NinjaScript.Indicators
 #endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private OBVIVAN_TickRange[] cacheOBVIVAN_TickRange;
+		public OBVIVAN_TickRange OBVIVAN_TickRange(System.Windows.Media.Brush momentumColorBuy, System.Windows.Media.Brush momentumColorSell)
+		{
+			return OBVIVAN_TickRange(Input, momentumColorBuy, momentumColorSell);
+		}
+
+		public OBVIVAN_TickRange OBVIVAN_TickRange(ISeries<double> input, System.Windows.Media.Brush momentumColorBuy, System.Windows.Media.Brush momentumColorSell)
+		{
+			if (cacheOBVIVAN_TickRange != null)
+				for (int idx = 0; idx < cacheOBVIVAN_TickRange.Length; idx++)
+					if (cacheOBVIVAN_TickRange[idx] != null && cacheOBVIVAN_TickRange[idx].MomentumColorBuy == momentumColorBuy && cacheOBVIVAN_TickRange[idx].MomentumColorSell == momentumColorSell && cacheOBVIVAN_TickRange[idx].EqualsInput(input))
+						return cacheOBVIVAN_TickRange[idx];
+			return CacheIndicator<OBVIVAN_TickRange>(new OBVIVAN_TickRange(){ MomentumColorBuy = momentumColorBuy, MomentumColorSell = momentumColorSell }, input, ref cacheOBVIVAN_TickRange);
+		}
+	}
+}
+
+#endregion
