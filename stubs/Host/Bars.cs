@@ -96,12 +96,14 @@ namespace NinjaTrader.Data
 				var v = f.Skip(1).Take(5).Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 				bars.Add(time, v[0], v[1], v[2], v[3], v[4]);
 			}
+			bars.FilePath = path;
 			return bars;
 		}
 
 		/// <summary>
 		/// A time-based series built from these bars: Minute n bars close on the n-minute marks of
-		/// the day, Day n bars gather n trading days each.
+		/// the day, Day n bars gather n trading days each and take the time of their last bar (their
+		/// close), so that none is fed before the bars it holds.
 		/// </summary>
 		public Bars Aggregate(BarsPeriod period)
 		{
@@ -123,7 +125,7 @@ namespace NinjaTrader.Data
 				int last = result.Count - 1;
 				if (last < 0 || !key.Equals(current))
 				{
-					var time = period.BarsPeriodType == BarsPeriodType.Minute ? (DateTime)key : times[i].Date;
+					var time = period.BarsPeriodType == BarsPeriodType.Minute ? (DateTime)key : times[i];
 					result.Add(time, opens[i], highs[i], lows[i], closes[i], volumes[i]);
 					current = key;
 				}
@@ -133,6 +135,7 @@ namespace NinjaTrader.Data
 					result.lows[last] = Math.Min(result.lows[last], lows[i]);
 					result.closes[last] = closes[i];
 					result.volumes[last] += volumes[i];
+					if (period.BarsPeriodType == BarsPeriodType.Day) result.times[last] = times[i];
 				}
 			}
 			return result;
@@ -158,7 +161,7 @@ namespace NinjaTrader.Cbi
 		public double RoundToTickSize(double price) { return Math.Round(price / TickSize, MidpointRounding.AwayFromZero) * TickSize; }
 	}
 
-	public class Instrument
+	public partial class Instrument
 	{
 		public Instrument(string fullName, double tickSize)
 		{

@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 namespace NinjaTrader.NinjaScript
 {
-	public abstract partial class NinjaScriptBase
-	{
-		/// <summary>Whether the script needs a bars series of its own to run on.</summary>
-		public bool IsDataSeriesRequired { get; set; }
-	}
-
 	public class MarketAnalyzerColumnBase : NinjaScriptBase
 	{
 		/// <summary>The scripts this column hosts.</summary>
