@@ -148,6 +148,10 @@ namespace NinjaTrader.Data
 			long up = (ticks + span.Ticks - 1) / span.Ticks * span.Ticks;
 			return t.Date.AddTicks(up);
 		}
+
+		public int CurrentBar { get { return CurrentIndex; } }
+
+		public bool IsLastBarOfSession { get { return CurrentIndex >= 0 && (CurrentIndex == Count - 1 || IsFirstOfSession(CurrentIndex + 1)); } }
 	}
 }
 

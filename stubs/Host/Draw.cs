@@ -374,5 +374,44 @@ namespace NinjaTrader.NinjaScript.DrawingTools
 				Stroke = new Stroke(outlineBrush ?? Brushes.Transparent), AreaBrush = areaBrush, AreaOpacity = areaOpacity
 			});
 		}
+
+		public static HorizontalLine HorizontalLine(NinjaScriptBase owner, string tag, double y, Brush brush, DashStyleHelper dashStyle, int width, bool drawOnPricePanel)
+		{
+			return HorizontalLine(owner, tag, y, brush, dashStyle, width);
+		}
+
+		public static Region Region(NinjaScriptBase owner, string tag, DateTime startTime, DateTime endTime, ISeries<double> series1, ISeries<double> series2, Brush outlineBrush, Brush areaBrush, int areaOpacity)
+		{
+			return owner.DrawObjects.Put(new Region
+			{
+				Tag = tag, StartAnchor = Anchor(owner, startTime, 0), EndAnchor = Anchor(owner, endTime, 0), Series1 = series1, Series2 = series2,
+				Stroke = new Stroke(outlineBrush ?? Brushes.Transparent), AreaBrush = areaBrush, AreaOpacity = areaOpacity
+			});
+		}
+
+		public static Text Text(NinjaScriptBase owner, string tag, bool isAutoScale, string text, DateTime time, double y, int yPixelOffset, Brush textBrush, NinjaTrader.Gui.Tools.SimpleFont font, System.Windows.TextAlignment alignment, Brush outlineBrush, Brush areaBrush, int areaOpacity)
+		{
+			return owner.DrawObjects.Put(new Text
+			{
+				Tag = tag, IsAutoScale = isAutoScale, DisplayText = text, StartAnchor = Anchor(owner, time, y), YPixelOffset = yPixelOffset, TextBrush = textBrush,
+				Font = font, Alignment = alignment, Stroke = new Stroke(outlineBrush ?? Brushes.Transparent), AreaBrush = areaBrush, AreaOpacity = areaOpacity
+			});
+		}
+
+		/// <summary>A band across the chart from one bar to another.</summary>
+		public static RegionHighlightX RegionHighlightX(NinjaScriptBase owner, string tag, int startBarsAgo, int endBarsAgo, Brush brush, Brush areaBrush, int areaOpacity)
+		{
+			return Area(owner, new RegionHighlightX(), tag, false, Anchor(owner, startBarsAgo, 0), Anchor(owner, endBarsAgo, 0), brush, areaBrush, areaOpacity);
+		}
+
+		public static ArrowUp ArrowUp(NinjaScriptBase owner, string tag, bool isAutoScale, DateTime time, double y, Brush brush)
+		{
+			return Marker(owner, new ArrowUp(), tag, isAutoScale, Anchor(owner, time, y), brush);
+		}
+
+		public static ArrowDown ArrowDown(NinjaScriptBase owner, string tag, bool isAutoScale, DateTime time, double y, Brush brush)
+		{
+			return Marker(owner, new ArrowDown(), tag, isAutoScale, Anchor(owner, time, y), brush);
+		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stands in for the host's SimpleFont and the WPF text alignment the drawing tools take.
+// Stands in for the host's SimpleFont and the WPF text and horizontal alignments (Mono lacks them)
+// that the drawing tools take and the files name.
 namespace NinjaTrader.Gui.Tools
 {
 	public class SimpleFont
@@ -15,4 +16,5 @@ namespace NinjaTrader.Gui.Tools
 namespace System.Windows
 {
 	public enum TextAlignment { Left, Right, Center, Justify }
+	public enum HorizontalAlignment { Left, Center, Right, Stretch }
 }

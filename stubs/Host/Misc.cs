@@ -49,11 +49,26 @@ namespace NinjaTrader.Core
 	{
 		/// <summary>The host's install folder: here, the folder the program runs from.</summary>
 		public static string InstallDir { get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'); } }
+
+		/// <summary>A date before any bar.</summary>
+		public static DateTime MinDate { get { return new DateTime(1800, 1, 1); } }
 	}
 }
 
 namespace NinjaTrader.Custom
 {
-	/// <summary>The host's resource strings, named by the properties' Display attributes.</summary>
-	public partial class Resource { }
+	/// <summary>The host's resource strings: those named by the properties' Display attributes,
+	/// and those the scripts read as values (plain English text).</summary>
+	public partial class Resource
+	{
+		public static string PriorDayOHLCIntradayError { get { return "The prior day's open, high, low and close need intraday bars."; } }
+		public static string NinjaScriptIndicatorZeroLine { get { return "Zero line"; } }
+	}
+}
+
+namespace NinjaTrader.Gui.Tools
+{
+	/// <summary>The instrument picker of the property grid, named by an instrument property's
+	/// TypeConverter attribute: nothing here shows a property grid, so it converts nothing.</summary>
+	public class InstrumentSelector : System.ComponentModel.TypeConverter { }
 }

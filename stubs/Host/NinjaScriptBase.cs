@@ -194,6 +194,9 @@ namespace NinjaTrader.NinjaScript
 			if (input is NinjaScriptBase) return ((NinjaScriptBase)input).Bars;
 			return null;
 		}
+
+		/// <summary>Whether the script needs a data series to run on: kept, it changes nothing here.</summary>
+		public bool IsDataSeriesRequired { get; set; }
 	}
 }
 

@@ -30,3 +30,10 @@ namespace NinjaTrader.Data
 		public BarsType BarsType { get { return new BarsType(BarsPeriod); } }
 	}
 }
+
+namespace NinjaTrader.Data
+{
+	/// <summary>The trading hours (session template) an indicator may be given, as OrderFlowVWAP's
+	/// parameter is: nothing of it is read here.</summary>
+	public class TradingHours { }
+}

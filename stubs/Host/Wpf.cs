@@ -206,6 +206,12 @@ namespace System.Windows.Media
 	}
 }
 
+namespace System.Windows.Media
+{
+	/// <summary>Named in an alias by OBVIVAN_TimeScanner, which takes nothing more from it.</summary>
+	public class Typeface { }
+}
+
 // Namespaces the files import and take nothing from.
 namespace System.Windows.Interop { internal class NamespacePlaceholder { } }
 namespace System.Windows.Media.Animation { internal class NamespacePlaceholder { } }
