@@ -1,4 +1,4 @@
-// Stands in for the host's session iterator and bars type, as OBVIVAN_MarketOpen calls them: the
+// Stands in for the host's session iterator, bars type and trading hours, as the files call them: the
 // trading day a bar falls in (a new session starts where the date changes, as the chart run has
 // it) and whether the bars are intraday.
 using System;
