@@ -9,7 +9,6 @@ namespace NinjaTrader.Gui.Tools
 		public string Family { get; set; }
 		public double Size { get; set; }
 		public bool Bold { get; set; }
-		public bool Italic { get; set; }
 	}
 }
 

@@ -100,18 +100,12 @@ namespace NinjaTrader.NinjaScript
 		public ISeries<double> Low { get { return InProgress.Series(PriceType.Low); } }
 		public ISeries<double> Close { get { return InProgress.Series(PriceType.Close); } }
 		public ISeries<double> Volume { get { return InProgress.Series(PriceType.Volume); } }
-		public ISeries<double> Median { get { return InProgress.Series(PriceType.Median); } }
 		public ISeries<double> Typical { get { return InProgress.Series(PriceType.Typical); } }
 		public ISeries<DateTime> Time { get { return InProgress.TimeSeries; } }
 
 		// A bars object gives the same series object each time, so that a child indicator made on
 		// it is found again in the factory's cache.
 		public PriceSeries[] Closes { get { return barsList.Select(b => b.Series(PriceType.Close)).ToArray(); } }
-		public PriceSeries[] Opens { get { return barsList.Select(b => b.Series(PriceType.Open)).ToArray(); } }
-		public PriceSeries[] Highs { get { return barsList.Select(b => b.Series(PriceType.High)).ToArray(); } }
-		public PriceSeries[] Lows { get { return barsList.Select(b => b.Series(PriceType.Low)).ToArray(); } }
-		public PriceSeries[] Volumes { get { return barsList.Select(b => b.Series(PriceType.Volume)).ToArray(); } }
-		public TimeSeries[] Times { get { return barsList.Select(b => b.TimeSeries).ToArray(); } }
 
 		/// <summary>The series the script is calculated on: the one a factory was given, else the
 		/// close of the series in progress.</summary>

@@ -59,16 +59,9 @@ namespace NinjaTrader.NinjaScript
 			values[barIndex] = value;
 			set[barIndex] = true;
 		}
-
-		public void Reset() { Reset(0); }
-		public void Reset(int barsAgo)
-		{
-			int i = IndexOf(barsAgo);
-			if (i >= 0 && i < values.Count) { values[i] = default(T); set[i] = false; }
-		}
 	}
 
-	public enum PriceType { Open, High, Low, Close, Volume, Median, Typical, Weighted }
+	public enum PriceType { Open, High, Low, Close, Volume, Typical }
 
 	/// <summary>One price of a bars object, read at the bar that object is processing.</summary>
 	public class PriceSeries : ISeries<double>
@@ -90,9 +83,7 @@ namespace NinjaTrader.NinjaScript
 				case PriceType.High: return Bars.GetHigh(i);
 				case PriceType.Low: return Bars.GetLow(i);
 				case PriceType.Volume: return Bars.GetVolume(i);
-				case PriceType.Median: return (Bars.GetHigh(i) + Bars.GetLow(i)) / 2;
 				case PriceType.Typical: return (Bars.GetHigh(i) + Bars.GetLow(i) + Bars.GetClose(i)) / 3;
-				case PriceType.Weighted: return (Bars.GetHigh(i) + Bars.GetLow(i) + 2 * Bars.GetClose(i)) / 4;
 				default: return Bars.GetClose(i);
 			}
 		}
