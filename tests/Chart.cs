@@ -66,6 +66,28 @@ namespace OBVIVAN.Tests
 			return dir;
 		}
 
+		/// <summary>The EMA of the values, weight 2 / (period + 1), from the first value.</summary>
+		public static double[] Ema(IList<double> x, int period)
+		{
+			double k = 2.0 / (period + 1);
+			var e = new double[x.Count];
+			for (int i = 0; i < x.Count; i++) e[i] = i == 0 ? x[0] : k * x[i] + (1 - k) * e[i - 1];
+			return e;
+		}
+
+		/// <summary>Wilder's average true range: the mean of the true ranges up to Period bars, then smoothed.</summary>
+		public static double[] Atr(IList<Bar> b, int period)
+		{
+			var a = new double[b.Count];
+			for (int i = 0; i < b.Count; i++)
+			{
+				double range = i == 0 ? b[0].High - b[0].Low : Math.Max(b[i].High, b[i - 1].Close) - Math.Min(b[i].Low, b[i - 1].Close);
+				int n = Math.Min(i + 1, period);
+				a[i] = i == 0 ? range : (a[i - 1] * (n - 1) + range) / n;
+			}
+			return a;
+		}
+
 		public static double PopulationStdDev(IList<double> values, int end, int period)
 		{
 			int n = Math.Min(period, end + 1);

@@ -12,13 +12,6 @@ namespace OBVIVAN.Tests
 		private static double Mean(IList<double> v, int end, int period) { int n = Math.Min(period, end + 1); return v.Skip(end - n + 1).Take(n).Average(); }
 		private static IEnumerable<double> Window(IList<double> v, int end, int period) { int n = Math.Min(period, end + 1); return v.Skip(end - n + 1).Take(n); }
 
-		private static double[] Ema3(IList<double> v)
-		{
-			var e = new double[v.Count];
-			for (int i = 0; i < v.Count; i++) e[i] = i == 0 ? v[0] : 0.5 * v[i] + 0.5 * e[i - 1];
-			return e;
-		}
-
 		/// <summary>100 * (value - lowest) / (highest - lowest) over the window, 50 where they are equal.</summary>
 		private static double[] Stoch(IList<double> value, IList<double> lows, IList<double> highs, int period)
 		{
@@ -49,8 +42,8 @@ namespace OBVIVAN.Tests
 			var k = fastK.Select((_, i) => Mean(fastK, i, 3)).ToList();
 			var tickBars = ticks.Select((t, i) => new { t, i }).GroupBy(x => x.i / 60).Select(g => new Bar(g.Last().t.Time, g.First().t.Price,
 				g.Max(x => x.t.Price), g.Min(x => x.t.Price), g.Last().t.Price, 60)).ToList();
-			var e1 = Ema3(Stoch(tickBars, 14));
-			var momentum = Ema3(Stoch(e1, e1, e1, 14)).Select(v => (v - 50) * 4).ToList();
+			var e1 = Chart.Ema(Stoch(tickBars, 14), 3);
+			var momentum = Chart.Ema(Stoch(e1, e1, e1, 14), 3).Select(v => (v - 50) * 4).ToList();
 			for (int i = 2; i < bars.Count; i++)
 			{
 				Assert.Equal(Cci(bars, i), direction.EnergyLine.GetValueAt(i), 9);

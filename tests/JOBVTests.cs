@@ -18,13 +18,6 @@ namespace OBVIVAN.Tests
 				(i <= 60 ? 100 + 0.25 * i : i <= 160 ? 115 - 0.3 * (i - 60) : i <= 260 ? 85 + 0.4 * (i - 160) : 125 - 0.4 * (i - 260)) + (i % 4 == 3 ? -0.75 : 0),
 			i => i >= 110 && i < 254 ? (i < 250 ? 3 : 10) : 100 + (i * 37) % 250);
 
-		private static double[] Ema(double[] x, int n)
-		{
-			var e = new double[x.Length];
-			for (int i = 0; i < x.Length; i++) e[i] = i == 0 ? x[0] : 2.0 / (n + 1) * x[i] + (1 - 2.0 / (n + 1)) * e[i - 1];
-			return e;
-		}
-
 		/// <summary>f over the last n values (fewer at the start), at each bar.</summary>
 		private static double[] Window(double[] x, int n, Func<double[], double> f)
 		{
@@ -69,8 +62,8 @@ namespace OBVIVAN.Tests
 			for (int s = 0; s < 3; s++)
 			{
 				int dev = sets[s][0];
-				double[] fast = Ema(close, sets[s][1]), slow = Ema(close, sets[s][2]), trd = Window(tr, dev, w => w.Average());
-				double[] sd = Window(Ema(trd, dev), dev, Sd), max = Window(high, dev, w => w.Max()), min = Window(low, dev, w => w.Min());
+				double[] fast = Chart.Ema(close, sets[s][1]), slow = Chart.Ema(close, sets[s][2]), trd = Window(tr, dev, w => w.Average());
+				double[] sd = Window(Chart.Ema(trd, dev), dev, Sd), max = Window(high, dev, w => w.Max()), min = Window(low, dev, w => w.Min());
 				for (int k = 0; k < 4; k++) { m.Raw[4 * s + k] = new double[bars.Count]; m.Plot[4 * s + k] = new double[bars.Count]; }
 				for (int i = dev + 2; i < bars.Count; i++)
 				{
@@ -86,8 +79,8 @@ namespace OBVIVAN.Tests
 				}
 			}
 			double obv = 0;
-			var obvEma = Ema(bars.Select((b, i) => obv += i == 0 ? 0 : Math.Sign(b.Close - bars[i - 1].Close) * b.Volume).ToArray(), 120);
-			double[] macd = Ema(close, 30).Zip(Ema(close, 58), (a, b) => a - b).ToArray(), s50 = StochRsi(close, 50), s200 = StochRsi(close, 200);
+			var obvEma = Chart.Ema(bars.Select((b, i) => obv += i == 0 ? 0 : Math.Sign(b.Close - bars[i - 1].Close) * b.Volume).ToArray(), 120);
+			double[] macd = Chart.Ema(close, 30).Zip(Chart.Ema(close, 58), (a, b) => a - b).ToArray(), s50 = StochRsi(close, 50), s200 = StochRsi(close, 200);
 			bool devUp = false, devDown = false, upDrawn = false, downDrawn = false;
 			for (int i = 47; i < bars.Count; i++)
 			{

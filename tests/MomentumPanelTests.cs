@@ -9,27 +9,6 @@ namespace OBVIVAN.Tests
 {
 	public class MomentumPanelTests
 	{
-		private static double[] Ema(IList<double> x, int period)
-		{
-			double k = 2.0 / (period + 1);
-			var e = new double[x.Count];
-			for (int i = 0; i < x.Count; i++) e[i] = i == 0 ? x[0] : k * x[i] + (1 - k) * e[i - 1];
-			return e;
-		}
-
-		/// <summary>Wilder's average true range: the mean of the true ranges up to Period bars, then smoothed.</summary>
-		private static double[] Atr(IList<Bar> b, int period)
-		{
-			var a = new double[b.Count];
-			for (int i = 0; i < b.Count; i++)
-			{
-				double range = i == 0 ? b[0].High - b[0].Low : Math.Max(b[i].High, b[i - 1].Close) - Math.Min(b[i].Low, b[i - 1].Close);
-				int n = Math.Min(i + 1, period);
-				a[i] = i == 0 ? range : (a[i - 1] * (n - 1) + range) / n;
-			}
-			return a;
-		}
-
 		[Fact]
 		public void The_band_stands_on_the_SMA_of_MACD_and_a_cross_up_draws_its_lines_and_ATR_targets()
 		{
@@ -39,7 +18,7 @@ namespace OBVIVAN.Tests
 			Chart.Run(panel, bars);
 
 			var closes = bars.Select(b => b.Close).ToList();
-			var fast = Ema(closes, 12); var slow = Ema(closes, 26);
+			var fast = Chart.Ema(closes, 12); var slow = Chart.Ema(closes, 26);
 			var macd = closes.Select((c, i) => fast[i] - slow[i]).ToList();
 			var middle = new double[bars.Count];
 			for (int i = 0; i < bars.Count; i++)
@@ -61,7 +40,7 @@ namespace OBVIVAN.Tests
 				Assert.Equal(bars[cross].Time, Assert.IsType<VerticalLine>(panel.DrawObjects[cross + tag]).StartAnchor.Time);
 
 			// Long targets: the cross bar's close plus ATR(4) times 1.27, 2, 3, 4; the limit 0.618 and the stop 2 below it.
-			double close = bars[cross].Close, atr = Atr(bars, 4)[cross];
+			double close = bars[cross].Close, atr = Chart.Atr(bars, 4)[cross];
 			var targets = new Dictionary<string, double>
 			{
 				{ "ATR1", close + 1.27 * atr }, { "ATR2", close + 2 * atr }, { "ATR3", close + 3 * atr }, { "ATR4", close + 4 * atr },

@@ -9,19 +9,6 @@ namespace OBVIVAN.Tests
 {
 	public class MulitATRTests
 	{
-		/// <summary>Wilder's ATR(4) of the bars, bar by bar: the mean true range up to the 4th bar, then smoothed.</summary>
-		private static List<double> Atr4(List<Bar> bars)
-		{
-			var atr = new List<double>();
-			for (int i = 0; i < bars.Count; i++)
-			{
-				double range = i == 0 ? bars[i].High - bars[i].Low : Math.Max(bars[i].High, bars[i - 1].Close) - Math.Min(bars[i].Low, bars[i - 1].Close);
-				int n = Math.Min(i + 1, 4);
-				atr.Add(i == 0 ? range : (atr[i - 1] * (n - 1) + range) / n);
-			}
-			return atr;
-		}
-
 		private static int Field(OBVIVAN_MulitATR atr, string name)
 		{
 			return (int)typeof(OBVIVAN_MulitATR).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(atr);
@@ -37,9 +24,9 @@ namespace OBVIVAN.Tests
 			for (int k = 0; k < periods.Length; k++)
 			{
 				// Series 0 is the chart; 1 to 5 are the added minute series, each read to its last bar.
-				var atr = Atr4(MinuteBars.Aggregate(bars, periods[k]));
-				Assert.Equal((int)(atr[atr.Count - 1] / 0.25), Field(multi, "nATR" + k));
-				Assert.Equal((int)(atr[atr.Count - 2] / 0.25), Field(multi, "nLastATR" + k));
+				var atr = Chart.Atr(MinuteBars.Aggregate(bars, periods[k]), 4);
+				Assert.Equal((int)(atr[atr.Length - 1] / 0.25), Field(multi, "nATR" + k));
+				Assert.Equal((int)(atr[atr.Length - 2] / 0.25), Field(multi, "nLastATR" + k));
 			}
 			Assert.NotEqual(Field(multi, "nATR0"), Field(multi, "nATR5"));
 		}

@@ -15,17 +15,10 @@ namespace OBVIVAN.Tests
 		private static readonly List<Bar> Bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 230,
 			i => (i <= 30 ? 100 - 0.5 * i : i <= 90 ? 85 + 0.5 * (i - 30) : i <= 160 ? 115 - 0.5 * (i - 90) : 80 + 0.5 * (i - 160)) + (i % 3) * 0.25);
 
-		private static double[] Ema(IList<Bar> bars, int period)
-		{
-			var e = new double[bars.Count];
-			double k = 2.0 / (period + 1);
-			for (int i = 0; i < bars.Count; i++) e[i] = i == 0 ? bars[i].Close : k * bars[i].Close + (1 - k) * e[i - 1];
-			return e;
-		}
-
 		private static double[] MajorTrend()
 		{
-			double[] e10 = Ema(Bars, 10), e50 = Ema(Bars, 50);
+			var closes = Bars.Select(b => b.Close).ToList();
+			double[] e10 = Chart.Ema(closes, 10), e50 = Chart.Ema(closes, 50);
 			return e10.Select((v, i) => (v - e50[i]) * Factor).ToArray();
 		}
 
