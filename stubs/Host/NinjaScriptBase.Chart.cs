@@ -3,6 +3,7 @@
 // alerts and log entries print to standard output.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Media;
 using NinjaTrader.Gui;
 
@@ -13,7 +14,7 @@ namespace NinjaTrader.NinjaScript
 	public abstract partial class NinjaScriptBase
 	{
 		private Series<Brush> barBrushes, candleOutlineBrushes, backBrushes, backBrushesAll;
-		private readonly List<Line> lines = new List<Line>();
+		private Line[] lines = new Line[0];
 		private readonly HashSet<string> firedAlerts = new HashSet<string>();
 
 		/// <summary>Each bar's body brush (null: the chart's own).</summary>
@@ -29,9 +30,9 @@ namespace NinjaTrader.NinjaScript
 		public Brush BackBrush { get { return BackBrushes[0]; } set { BackBrushes[0] = value; } }
 		public Brush BackBrushAll { get { return BackBrushesAll[0]; } set { BackBrushesAll[0] = value; } }
 
-		public Line[] Lines { get { return lines.ToArray(); } }
+		public Line[] Lines { get { return lines; } }
 		public void AddLine(Brush brush, double value, string name) { AddLine(new Stroke(brush), value, name); }
-		public void AddLine(Stroke stroke, double value, string name) { lines.Add(new Line(stroke, value, name)); }
+		public void AddLine(Stroke stroke, double value, string name) { lines = lines.Concat(new[] { new Line(stroke, value, name) }).ToArray(); }
 
 		public void RemoveDrawObject(string tag) { DrawObjects.Remove(tag); }
 		public void RemoveDrawObjects() { DrawObjects.Clear(); }

@@ -20,9 +20,9 @@ namespace NinjaTrader.NinjaScript
 		internal readonly List<Bars> barsList = new List<Bars>();
 		internal readonly List<BarsPeriod> addedPeriods = new List<BarsPeriod>();
 		internal readonly List<string> addedInstruments = new List<string>();
-		private readonly List<Series<Brush>> plotBrushes = new List<Series<Brush>>();
-		private readonly List<Series<double>> values = new List<Series<double>>();
-		private readonly List<Plot> plots = new List<Plot>();
+		private Series<Brush>[] plotBrushes = new Series<Brush>[0];
+		private Series<double>[] values = new Series<double>[0];
+		private Plot[] plots = new Plot[0];
 		internal ISeries<double> explicitInput;
 
 		protected NinjaScriptBase()
@@ -118,17 +118,17 @@ namespace NinjaTrader.NinjaScript
 		}
 
 		// ----- plots -----
-		public Plot[] Plots { get { return plots.ToArray(); } }
-		public Series<double>[] Values { get { return values.ToArray(); } }
+		public Plot[] Plots { get { return plots; } }
+		public Series<double>[] Values { get { return values; } }
 		public Series<double> Value { get { return values[0]; } }
-		public Series<Brush>[] PlotBrushes { get { return plotBrushes.ToArray(); } }
+		public Series<Brush>[] PlotBrushes { get { return plotBrushes; } }
 
 		public void AddPlot(Brush brush, string name) { AddPlot(new Stroke(brush), PlotStyle.Line, name); }
 		public void AddPlot(Stroke stroke, PlotStyle plotStyle, string name)
 		{
-			plots.Add(new Plot(stroke, plotStyle, name));
-			values.Add(new Series<double>(this));
-			plotBrushes.Add(new Series<Brush>(this));
+			plots = plots.Concat(new[] { new Plot(stroke, plotStyle, name) }).ToArray();
+			values = values.Concat(new[] { new Series<double>(this) }).ToArray();
+			plotBrushes = plotBrushes.Concat(new[] { new Series<Brush>(this) }).ToArray();
 		}
 
 		// ----- drawing objects -----
