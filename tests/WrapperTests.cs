@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using NinjaTrader.NinjaScript;
 using NinjaTrader.NinjaScript.Indicators;
 using NinjaTrader.NinjaScript.MarketAnalyzerColumns;
@@ -9,12 +12,26 @@ namespace OBVIVAN.Tests
 {
 	public class WrapperTests
 	{
-		private static void OnChart(NinjaScriptBase script)
+		private static ChartRun OnChart(NinjaScriptBase script, List<Bar> bars = null, IEnumerable<string> ticks = null)
 		{
-			var run = new ChartRun(script, Chart.ToBars(Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 30, i => 100 + i % 7)));
+			var run = new ChartRun(script, Chart.ToBars(bars ?? Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 30, i => 100 + i % 7))) { BarsFile = Path.Combine(Chart.UserProfile(), "bars.csv") };
+			if (ticks != null) File.WriteAllLines(ChartRun.TicksFileOf(run.BarsFile), ticks);
 			run.Configure();
 			run.DataLoaded();
 			run.Historical();
+			return run;
+		}
+
+		private static void AssertSameValues(Series<double> onChart, Series<double> called, int bars, int atLeast)
+		{
+			int set = 0;
+			for (int i = 0; i < bars; i++)
+			{
+				bool valid = onChart.IsValidDataPoint(bars - 1 - i);
+				Assert.Equal(valid, called.IsValidDataPoint(bars - 1 - i));
+				if (valid) { Assert.Equal(onChart.GetValueAt(i), called.GetValueAt(i)); set++; }
+			}
+			Assert.True(set >= atLeast);
 		}
 
 		/// <summary>The wrapper forwards by name and parameters; the helper indicator caches by both and by series.</summary>
@@ -52,6 +69,42 @@ namespace OBVIVAN.Tests
 			OnChart(column);
 			AssertForwardsAndCaches(p => column.OBVIVAN_SwingScanner(p), (s, p) => column.OBVIVAN_SwingScanner(s, p), column);
 			Assert.True(((NinjaScriptBase)Assert.Single(column.NinjaScripts)).IsDataSeriesRequired);
+		}
+
+		// Two sessions; BaseLine's added 1- and 5-minute series run in time order with the chart's.
+		private static readonly List<Bar> TwoSessions = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 400, i => 100 + 5 * Math.Sin(i / 23.0) + 2 * Math.Sin(i / 4.0) + (i % 4) * 0.25, perDay: 200);
+
+		[Fact]
+		public void BaseLine_called_from_a_strategy_gives_the_values_it_gives_on_the_chart()
+		{
+			var onChart = new OBVIVAN_BaseLine();
+			Chart.Run(onChart, TwoSessions);
+			var strategy = new Strategy();
+			OnChart(strategy, TwoSessions);
+			var called = strategy.OBVIVAN_BaseLine();
+			Assert.True(called.IsLicenceRefused);
+			AssertSameValues(onChart.BaseLine, called.BaseLine, TwoSessions.Count, 300);
+			AssertSameValues(onChart.FastLine, called.FastLine, TwoSessions.Count, 300);
+		}
+
+		[Fact]
+		public void VolumeCluster_called_from_a_column_runs_the_history_and_the_session_after_it_as_on_the_chart()
+		{
+			// One realtime tick opens a bar: the first realtime update records every bar and averages them.
+			var ticks = new[] { Replay.Line(TwoSessions.Last().Time.AddSeconds(20), 101.5, 7) };
+			var onChart = new OBVIVAN_VolumeCluster();
+			Replay.Run(onChart, TwoSessions, ticks);
+			// The column calculates on each tick, as VolumeCluster does on the chart.
+			var column = new MarketAnalyzerColumn { Calculate = Calculate.OnEachTick };
+			var run = OnChart(column, TwoSessions, ticks);
+			var called = column.OBVIVAN_VolumeCluster();
+			Assert.True(called.IsLicenceRefused);
+			Assert.False(called.ClusterAverage.IsValidDataPoint(0));
+			run.Transition();
+			run.Realtime();
+			run.Terminate();
+			Assert.Equal(State.Terminated, called.State);
+			AssertSameValues(onChart.ClusterAverage, called.ClusterAverage, TwoSessions.Count + 1, 200);
 		}
 	}
 }

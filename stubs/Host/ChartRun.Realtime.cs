@@ -43,6 +43,17 @@ namespace NinjaTrader.NinjaScript
 
 		private List<TickRecord> Ticks { get { return ticks ?? (ticks = MarketDataFiles.ReadTicks(TicksFile)); } }
 
+		// The series the children of the script add: realtime ticks go to them too.
+		private readonly List<Bars> childSeries = new List<Bars>();
+
+		/// <summary>A series a child of the script adds, built as the script's own are.</summary>
+		internal Bars ChildSeries(BarsPeriod period, string instrument)
+		{
+			var bars = AddedSeries(period, instrument);
+			childSeries.Add(bars);
+			return bars;
+		}
+
 		/// <summary>An added series: the chart's bars again, another instrument's bars file, the
 		/// history's ticks (Tick n, empty without a ticks file), or the chart's bars aggregated.</summary>
 		private Bars AddedSeries(BarsPeriod period, string instrument)
@@ -101,6 +112,8 @@ namespace NinjaTrader.NinjaScript
 					closes[k] = series[k].Count > 0 ? series[k].GetClose(series[k].Count - 1) : double.NaN;
 					begins[k] = series[k].AddTick(t.Time, t.Price, t.Volume);
 				}
+			foreach (var b in childSeries)
+				if (b.Instrument == Primary.Instrument) b.AddTick(t.Time, t.Price, t.Volume);
 			if (!double.IsNaN(t.Bid)) Script.currentBid = t.Bid;
 			if (!double.IsNaN(t.Ask)) Script.currentAsk = t.Ask;
 			Script.lastPrice = t.Price;

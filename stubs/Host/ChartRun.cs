@@ -22,6 +22,7 @@ namespace NinjaTrader.NinjaScript
 			script.barsList.Clear();
 			script.barsList.Add(bars);
 			script.CurrentBars = new[] { -1 };
+			script.run = this;
 			ShowOnChart();
 		}
 

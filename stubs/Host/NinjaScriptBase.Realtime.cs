@@ -30,8 +30,6 @@ namespace NinjaTrader.NinjaScript
 		/// <summary>The last ask seen in realtime, else the last price (the close, in history).</summary>
 		public double GetCurrentAsk() { return Quote(Root.currentAsk); }
 
-		private NinjaScriptBase Root { get { return Parent == null ? this : Parent.Root; } }
-
 		private double Quote(double seen)
 		{
 			if (!double.IsNaN(seen)) return seen;

@@ -53,6 +53,13 @@ namespace NinjaTrader.NinjaScript
 		/// <summary>The script that made this one through a factory, if any.</summary>
 		public NinjaScriptBase Parent { get; set; }
 
+		/// <summary>The script the run drives: the top of the Parent chain.</summary>
+		internal NinjaScriptBase Root { get { return Parent == null ? this : Parent.Root; } }
+
+		// Set on the script the run drives; the children made under it, at any depth.
+		internal NinjaTrader.NinjaScript.ChartRun run;
+		private readonly List<NinjaScriptBase> children = new List<NinjaScriptBase>();
+
 		// ----- the licence -----
 		/// <summary>True once the host has refused the vendor licence this script asked for.</summary>
 		public bool IsLicenceRefused { get; private set; }
@@ -71,10 +78,15 @@ namespace NinjaTrader.NinjaScript
 		}
 
 		// ----- states -----
+		/// <summary>Moves the script on to the state; the script a run drives takes the children
+		/// made under it along, each to the states it has not reached.</summary>
 		public void SetState(State state)
 		{
 			State = state;
 			OnStateChange();
+			// A child is brought up to date in the state it is in before it moves on.
+			foreach (var child in children.ToList())
+				if (child.State < state) { child.Update(); child.SetState(state); }
 		}
 
 		protected virtual void OnStateChange() { }
@@ -107,9 +119,9 @@ namespace NinjaTrader.NinjaScript
 		// it is found again in the factory's cache.
 		public PriceSeries[] Closes { get { return barsList.Select(b => b.Series(PriceType.Close)).ToArray(); } }
 
-		/// <summary>The series the script is calculated on: the one a factory was given, else the
-		/// close of the series in progress.</summary>
-		public ISeries<double> Input { get { return explicitInput ?? (barsList.Count == 0 ? null : InProgress.Series(PriceType.Close)); } }
+		/// <summary>The series the script is calculated on: on its first series the one a factory
+		/// was given, else the close of the series in progress.</summary>
+		public ISeries<double> Input { get { return explicitInput != null && BarsInProgress == 0 ? explicitInput : barsList.Count == 0 ? null : InProgress.Series(PriceType.Close); } }
 
 		public void AddDataSeries(BarsPeriodType periodType, int value)
 		{
@@ -139,35 +151,62 @@ namespace NinjaTrader.NinjaScript
 		public void PlaySound(string fileName) { Console.WriteLine("[sound] " + fileName); }
 
 		// ----- child indicators -----
-		private int updatedTo = -1, seenVersion;
+		// For each series: the last bar fed, and the bars' version when it was fed.
+		private int[] updatedTo = new int[0], seenVersions = new int[0];
+		private bool updating;
 
 		/// <summary>
-		/// Brings a child indicator up to the bar its bars are at, calling its OnBarUpdate for each
-		/// bar it has not seen, and again for a bar a tick has changed since (the forming bar). The
-		/// script the run drives is brought up by the run itself.
+		/// Brings a child indicator up to the bar its bars are at: every bar of its series it has
+		/// not seen, up to that bar's time, in time order (its first series first at equal times),
+		/// as the run feeds the history; and again a bar a tick has changed since (the forming bar).
+		/// The script the run drives is brought up by the run itself.
 		/// </summary>
 		public void Update()
 		{
-			if (Parent == null || Bars == null || State < State.DataLoaded) return;
-			int target = Bars.CurrentIndex, seen = updatedTo;
-			if (seenVersion != Bars.Version)
+			if (Parent == null || Bars == null || State < State.DataLoaded || updating) return;
+			int target = Bars.CurrentIndex;
+			var until = target < 0 ? DateTime.MinValue : Bars.GetTime(target);
+			var seen = (int[])updatedTo.Clone();
+			var events = new List<Tuple<DateTime, int, int>>();
+			for (int k = 0; k < barsList.Count; k++)
 			{
-				updatedTo = Math.Min(updatedTo, Bars.FirstChangedSince(seenVersion) - 1);
-				seenVersion = Bars.Version;
+				var bars = barsList[k];
+				if (seenVersions[k] != bars.Version)
+				{
+					updatedTo[k] = Math.Min(updatedTo[k], bars.FirstChangedSince(seenVersions[k]) - 1);
+					seenVersions[k] = bars.Version;
+				}
+				for (int i = updatedTo[k] + 1; i < bars.Count && (k == 0 ? i <= target : bars.GetTime(i) <= until); i++)
+					events.Add(Tuple.Create(bars.GetTime(i), k, i));
 			}
-			while (updatedTo < target)
+			updating = true;
+			try
 			{
 				// The bars are set back to each bar in turn, so that the input reads that bar.
-				updatedTo++;
-				Bars.CurrentIndex = updatedTo;
-				CurrentBars[0] = updatedTo;
-				IsFirstTickOfBar = updatedTo > seen;
-				OnBarUpdate();
+				Bars.CurrentIndex = updatedTo[0];
+				foreach (var e in events.OrderBy(e => e.Item1).ThenBy(e => e.Item2))
+				{
+					int k = e.Item2, i = e.Item3;
+					barsList[k].CurrentIndex = i;
+					BarsInProgress = k;
+					CurrentBars[k] = updatedTo[k] = i;
+					IsFirstTickOfBar = i > seen[k];
+					OnBarUpdate();
+				}
 			}
-			Bars.CurrentIndex = target;
+			finally
+			{
+				updating = false;
+				BarsInProgress = 0;
+				Bars.CurrentIndex = target;
+			}
 		}
 
-		/// <summary>Sets a child up on its input and brings it through the states its parent has passed.</summary>
+		/// <summary>
+		/// Sets a child up on its input, on the chart of the script the run drives, with the series
+		/// it adds built as the run builds that script's, and brings it through the states that
+		/// script has passed; later states reach it as they reach that script.
+		/// </summary>
 		internal void AttachTo(NinjaScriptBase parent, ISeries<double> input)
 		{
 			Parent = parent;
@@ -175,10 +214,20 @@ namespace NinjaTrader.NinjaScript
 			var bars = BarsOf(input) ?? (parent.barsList.Count > 0 ? parent.barsList[parent.BarsInProgress] : null);
 			if (bars != null) barsList.Add(bars);
 			CurrentBars = new int[] { -1 };
+			var root = Root;
+			ChartControl = root.ChartControl;
+			ChartPanel = root.ChartPanel;
 			SetState(State.Configure);
+			if (bars != null && root.run != null)
+				for (int k = 0; k < addedPeriods.Count; k++)
+					barsList.Add(root.run.ChildSeries(addedPeriods[k], addedInstruments[k]));
+			CurrentBars = Enumerable.Repeat(-1, barsList.Count).ToArray();
+			updatedTo = Enumerable.Repeat(-1, barsList.Count).ToArray();
+			seenVersions = new int[barsList.Count];
 			SetState(State.DataLoaded);
-			if (parent.State >= State.Historical) SetState(State.Historical);
-			if (parent.State >= State.Realtime) SetState(State.Realtime);
+			root.children.Add(this);
+			foreach (var state in new[] { State.Historical, State.Transition, State.Realtime, State.Terminated })
+				if (root.State >= state) SetState(state);
 		}
 
 		private static Bars BarsOf(ISeries<double> input)
