@@ -85,12 +85,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 
         protected override void OnBarUpdate()
         {
-            // Seeding happens only on the second-to-last bar. Every other bar, including all
-            // earlier history, goes through the trend-tracking branch below instead.
-            if (CurrentBar == (Bars.Count - 2))
+            // Seeding happens once, on the second-to-last bar of the history. Every other bar,
+            // including all earlier history and the realtime bars, goes through the
+            // trend-tracking branch below instead.
+            if (CurrentBar == (Bars.Count - 2) && bFirstCandle)
             {
                 if (bFirstCandle)
                 {
+                    bFirstCandle = false;
                     // The seeding direction depends only on whether this bar closes above the
                     // 50-period EMA. That decides which side the 48-tick range is anchored to.
                     if (Close[0] > EMA(50)[0])

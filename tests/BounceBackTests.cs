@@ -46,5 +46,19 @@ namespace OBVIVAN.Tests
 			AssertZone(bounce, "RetraceSpot", at, low + 30 * 0.25, bounce.RetraceDownTrendColor);
 			Assert.Equal(2, bounce.DrawObjects.Count());
 		}
+
+		[Fact]
+		public void In_realtime_a_new_high_moves_the_zones_to_its_bar()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 30, i => 100 + 0.5 * i);
+			var last = bars.Last().Time;
+			var bounce = new OBVIVAN_BounceBack();
+			// A tick at 120 makes the bar after the history; the next minute's tick closes it.
+			var run = TickChart.Run(bounce, bars, TickChart.Ticks(last.AddSeconds(30), new[] { 120.0, 120.0 }, 60));
+			run.Transition();
+			run.Realtime();
+			AssertZone(bounce, "SweetSpot", last.AddMinutes(1), 120 - 21 * 0.25, bounce.UptTrendColor);
+			AssertZone(bounce, "RetraceSpot", last.AddMinutes(1), 120 - 38 * 0.25, bounce.RetraceUpTrendColor);
+		}
 	}
 }
