@@ -163,6 +163,11 @@ namespace NinjaTrader.NinjaScript.Indicators
                     AddDataSeries(BarsPeriodType.Minute, 150);
                 }
                 #endregion
+                // Saving runs before loading, so with both set the file just written is read back.
+                if (bSaveTemplate)
+                    SaveTemplateParameters();
+                if (bLoadTemplate)
+                    readParameters();
                 // Sets the width and plot style of FastLine.
                 ((Stroke)Plots[0]).Width = nLineWidth;
 				// Plot widths were fixed in SetDefaults from field defaults; setting them here
@@ -1322,8 +1327,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         #endregion
         #region Template
         /// <summary>
-        /// Neither template flag is read in the code shown. Saving and loading happen only through
-        /// the public methods above.
+        /// Read in Configure: Save Template writes the settings, then Load Template reads them.
         /// </summary>
         [Display(ResourceType = typeof(Custom.Resource), Name = "Save Template", GroupName = "Template", Order = 1)]
         public bool SaveTemplate

@@ -38,5 +38,22 @@ namespace OBVIVAN.Tests
 			}
 			Assert.True(checkedBars > 150);
 		}
+
+		[Fact]
+		public void A_template_saved_with_the_band_shown_shows_it_on_a_fresh_BaseLine_that_loads_it()
+		{
+			Chart.UserProfile();
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 90, i => 100 + 5 * Math.Sin(i / 23.0) + (i % 4) * 0.25);
+			var saved = new OBVIVAN_BaseLine { SaveTemplate = true, ReportName = "Band", DisplayStandardDeviation = true };
+			Chart.Run(saved, bars);
+			var loaded = new OBVIVAN_BaseLine { LoadTemplate = true, ReportName = "Band" };
+			Chart.Run(loaded, bars);
+			// Without the band shown, DEV and DEV1 are set on the bars of the 5-minute series alone.
+			for (int i = 0; i < bars.Count; i++)
+			{
+				Assert.Equal(saved.DEV.GetValueAt(i), loaded.DEV.GetValueAt(i));
+				Assert.Equal(saved.DEV1.GetValueAt(i), loaded.DEV1.GetValueAt(i));
+			}
+		}
 	}
 }
