@@ -463,12 +463,11 @@ namespace NinjaTrader.NinjaScript.Indicators
             {
                 if (Close[0] < DEV1[0] && Open[0] > DEV1[0] && Open[0] > Close[0])
                 {
+                    nTicksAre = (High[0] - DEV1[0]) / TickSize;
                     Draw.Ellipse(this, "BasCirc" + nEllipseCount, 1, DEV1[0] - (nEllipseTicks * TickSize), -1, DEV1[0] + (nEllipseTicks * TickSize), pEllipseColor);
                     if (bDisplayStop)
                     {
                         Draw.Line(this, "StopBaseLine" + nEllipseCount, false, 0, High[0] + (nBaseLineTickOffset * TickSize), -5, High[0] + (nBaseLineTickOffset * TickSize), pBaseLineStopColor, eBaseLineStyle, nBaseLineStopWidth);
-                        // Label shows the tick count last stored in nTicksAre, which only the
-                        // up-side blocks set.
                         Draw.Text(this, "StopTicksFromLine" + nEllipseCount, false, ((int)nTicksAre).ToString(), 1, High[0] - 1 * TickSize, 0, pBaseLineFontColor, myFont, System.Windows.TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 0);
                     }
                     // On this side the counter moves only when a marker is drawn.
@@ -477,6 +476,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
                 if (Open[0] < DEV1[0] && High[0] > DEV1[0] && Close[0] < DEV1[0] && Open[0] > Close[0] && bDisplayRetraceEllipse)
                 {
+                    nTicksAre = (High[0] - DEV1[0]) / TickSize;
                     Draw.Ellipse(this, "BasCirc" + nEllipseCount, 1, DEV1[0] - (nEllipseTicks * TickSize), -1, DEV1[0] + (nEllipseTicks * TickSize), pEllipseRetraceColor);
                     Draw.TriangleDown(this, "TriADown" + nEllipseCount, false, 0, High[0] + 1 * TickSize, pEllipseRetraceColor);
                     if (bDisplayStop)

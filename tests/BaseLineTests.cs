@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using Xunit;
 
@@ -53,6 +54,28 @@ namespace OBVIVAN.Tests
 			{
 				Assert.Equal(saved.DEV.GetValueAt(i), loaded.DEV.GetValueAt(i));
 				Assert.Equal(saved.DEV1.GetValueAt(i), loaded.DEV1.GetValueAt(i));
+			}
+		}
+
+		[Fact]
+		public void A_down_side_stop_label_counts_the_ticks_from_the_bar_high_down_to_DEV1()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 150, i => 100 + 5 * Math.Sin(i / 23.0) + (i % 4) * 0.25);
+			var baseLine = new OBVIVAN_BaseLine { DisplayStandardDeviation = true, DisplayEllipse = true, DisplayStop = true };
+			Chart.Run(baseLine, bars);
+			List<Bar> p5 = MinuteBars.Aggregate(bars, 5);
+			var closes5 = p5.Select(b => b.Close).ToList();
+			// The label stands one bar back, a tick under the high of the bar that crossed.
+			var labels = baseLine.DrawObjects.OfType<Text>().Where(t => t.Tag.StartsWith("StopTicksFromLine")
+				&& t.StartAnchor.Price == bars[t.StartAnchor.BarIndex + 1].High - 0.25).ToList();
+			Assert.NotEmpty(labels);
+			foreach (var label in labels)
+			{
+				int i = label.StartAnchor.BarIndex + 1;
+				// The chart's bar runs before the 5-minute bar of its time: it reads the band of the one before.
+				int k = p5.FindLastIndex(b => b.Time < bars[i].Time);
+				double dev1 = Mean14(p5, k) - Chart.PopulationStdDev(closes5, k, 14);
+				Assert.Equal(((int)((bars[i].High - dev1) / 0.25)).ToString(), label.DisplayText);
 			}
 		}
 	}
