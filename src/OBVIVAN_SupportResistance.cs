@@ -436,8 +436,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						// stay separate entries with their own counts.
 						if (pivotPrice == pivotSupportResistanceList[j].PivotPrice)
 						{
-							hitsp = pivotSupportResistanceList[j].PivotCount + 1;
-							pivotSupportResistanceList[j].PivotCount = hitsp;
+							pivotSupportResistanceList[j].PivotCount++;
 							// Setting j to Count ends the search at the first match. The table
 							// never holds the same price twice, so this loses nothing.
 							j = pivotSupportResistanceList.Count;
@@ -523,8 +522,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 					{
 						if (pivotPrice == pivotSupportResistanceSwingTradeList[j].PivotPrice)
 						{
-							hitsp = pivotSupportResistanceSwingTradeList[j].PivotCount + 1;
-							pivotSupportResistanceSwingTradeList[j].PivotCount = hitsp;
+							pivotSupportResistanceSwingTradeList[j].PivotCount++;
 							j = pivotSupportResistanceSwingTradeList.Count;
 							found = true;
 						}
@@ -540,10 +538,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				// With the default threshold of 0, every distinct swing-group price is drawn.
 				if (pivotSupportResistanceSwingTradeList[i].PivotCount > nNumberOfSwingTradeResistanceHits)
 				{
-       				// This draw does not check DisplaySwing. Tags continue from hitsp, so a tag
-       				// here can equal one used for a day-trade line, and drawing with it replaces
-       				// that line.
-       				Draw.HorizontalLine(this,"Resistance" + hitsp.ToString(),pivotSupportResistanceSwingTradeList[i].PivotPrice, eSwingTradeColor, eLevel2LineStyle, nSwingLineWidth,true);
+       				if (bDisplaySwing)
+       					Draw.HorizontalLine(this,"Resistance" + hitsp.ToString(),pivotSupportResistanceSwingTradeList[i].PivotPrice, eSwingTradeColor, eLevel2LineStyle, nSwingLineWidth,true);
                		if (hitsmaxswing < pivotSupportResistanceSwingTradeList[i].PivotCount)
                			hitsmaxswing = pivotSupportResistanceSwingTradeList[i].PivotCount;
 					hitsp++;

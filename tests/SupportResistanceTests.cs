@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using NinjaTrader.NinjaScript;
@@ -68,6 +69,38 @@ namespace OBVIVAN.Tests
 			var tier = Enumerable.Range(1, 10).Last(k => high > (int)typeof(OBVIVAN_SupportResistance).GetProperty("SwingHit" + 10 * k).GetValue(sr));
 			var line = Assert.Single(lines, l => l.StartAnchor.Price == 104.25);
 			Assert.Same(typeof(OBVIVAN_SupportResistance).GetProperty("DayTradeColor" + 10 * tier).GetValue(sr), line.Stroke.Brush);
+		}
+
+		[Fact]
+		public void Both_groups_keep_every_line_they_draw_and_DisplaySwing_off_leaves_out_the_swing_group()
+		{
+			// A walk of a tick a day, up or down as a seeded Random draws: swings at many prices on every series.
+			var random = new Random(4);
+			double close = 102;
+			var days = Enumerable.Range(0, 1800).Select(d =>
+			{
+				close += random.Next(2) == 0 ? 0.25 : -0.25;
+				return new Bar(new DateTime(2019, 1, 1, 16, 0, 0).AddDays(d), close, close + 0.25, close - 0.25, close, 1000);
+			}).ToList();
+			var dayTrade = Lines(days, new OBVIVAN_SupportResistance { DisplaySwing = false });
+			var both = Lines(days, new OBVIVAN_SupportResistance());
+			// The swing group draws in SwingTradeColor (yellow), which no day-trade tier uses.
+			int swing = both.Count(l => l.Stroke.Brush == Brushes.Yellow);
+			Assert.True(dayTrade.Count > 0 && swing > 0);
+			Assert.DoesNotContain(dayTrade, l => l.Stroke.Brush == Brushes.Yellow);
+			Assert.Equal(dayTrade.Count + swing, both.Count);
+		}
+
+		private static List<HorizontalLine> Lines(List<Bar> days, OBVIVAN_SupportResistance sr)
+		{
+			var bars = new Bars(new Instrument("ES", 0.25), new BarsPeriod { BarsPeriodType = BarsPeriodType.Day, Value = 1 });
+			foreach (var b in days) bars.Add(b.Time, b.Open, b.High, b.Low, b.Close, b.Volume);
+			Assert.True(sr.IsLicenceRefused);
+			var run = new ChartRun(sr, bars);
+			run.Configure();
+			run.DataLoaded();
+			run.Historical();
+			return sr.DrawObjects.OfType<HorizontalLine>().ToList();
 		}
 	}
 }
