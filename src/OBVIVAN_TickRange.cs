@@ -278,7 +278,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				}
 			}
 			
-			if (CurrentBar > 1)
+			if (CurrentBar > 1 && bShowEntryExit)
 				Draw.Region(this, "TradeLine"+ nCrossedOverCurrentBar.ToString(), tTimecrossed, Time[0], CloudLineA, CloudLineB, pRegionBrush, pRegionBrush, nEntryExitRegionOpacity);
 			
 			// The range box, states, candle colours and swings below update only once per bar, on

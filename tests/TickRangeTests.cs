@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using Xunit;
 
@@ -34,6 +35,18 @@ namespace OBVIVAN.Tests
 				Assert.Equal((window26.Max(b => b.High) + window26.Min(b => b.Low)) / 2, range.CloudLineB.GetValueAt(i), 9);
 			}
 			Assert.True(lifted > 10 && dropped > 10 && lifted + dropped < bars.Count - 70);
+		}
+
+		[Fact]
+		public void The_entry_exit_region_is_drawn_only_with_ShowEntryExit_on()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 100, i => 100 + 3 * Math.Sin(i / 8.0));
+			foreach (bool show in new[] { true, false })
+			{
+				var range = new OBVIVAN_TickRange { ShowEntryExit = show };
+				Chart.Run(range, bars);
+				Assert.Equal(show, range.DrawObjects.Any(d => d is Region && d.Tag.StartsWith("TradeLine")));
+			}
 		}
 	}
 }
