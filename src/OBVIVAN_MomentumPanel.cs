@@ -747,7 +747,8 @@ namespace NinjaTrader.NinjaScript.Indicators
                 // The region between Momentum and Middle is tagged by the crossover bar. Unlike
                 // the target lines, each crossover keeps its own shaded region.
                 DrawOnPricePanel = false;
-                Draw.Region(this, "TradeLine1" + nRegionCrossedOverCurrentBar.ToString(), tTimecrossed, Time[0], Middle, Momentum, pRegionBrush, pRegionBrush, nEntryExitRegionOpacity);
+                if (bShowEntryExit)
+                    Draw.Region(this, "TradeLine1" + nRegionCrossedOverCurrentBar.ToString(), tTimecrossed, Time[0], Middle, Momentum, pRegionBrush, pRegionBrush, nEntryExitRegionOpacity);
                 DrawOnPricePanel = true;
 
             }

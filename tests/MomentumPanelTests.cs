@@ -56,5 +56,17 @@ namespace OBVIVAN.Tests
 			}
 			Assert.Null(panel.DrawObjects["ATR51"]);
 		}
+
+		[Fact]
+		public void The_entry_exit_region_is_drawn_only_with_ShowEntryExit_on()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 60, i => 100 + 3 * Math.Sin(i / 6.0));
+			foreach (bool show in new[] { true, false })
+			{
+				var panel = new OBVIVAN_MomentumPanel { ShowEntryExit = show };
+				Chart.Run(panel, bars);
+				Assert.Equal(show, panel.DrawObjects.Any(d => d is Region && d.Tag.StartsWith("TradeLine1")));
+			}
+		}
 	}
 }
