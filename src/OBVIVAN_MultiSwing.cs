@@ -819,14 +819,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 					{
 						if (MASTERLIST[0][nCounter].PivotType == 1)
 						{				
-							Draw.HorizontalLine(this, "sHigh" + nHighCount.ToString(),MASTERLIST[0][nCounter].SwingPrice, eResistanceColor);
+							Draw.HorizontalLine(this, "sHigh" + nHighCount.ToString(),MASTERLIST[0][nCounter].SwingPrice, eResistanceColor, eSwingLineStyle, 1);
 							nHighCount++;
 							if (nHighCount>nMaxLines)
 								nHighCount = 1;
 						}
 						if (MASTERLIST[0][nCounter].PivotType == -1)
 						{				
-							Draw.HorizontalLine(this, "sLow" + nLowCount.ToString(),MASTERLIST[0][nCounter].SwingPrice, eSupportColor);
+							Draw.HorizontalLine(this, "sLow" + nLowCount.ToString(),MASTERLIST[0][nCounter].SwingPrice, eSupportColor, eSwingLineStyle, 1);
 							nLowCount++;
 							if (nLowCount>nMaxLines)
 								nLowCount = 1;

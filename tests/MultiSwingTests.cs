@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using Xunit;
@@ -46,6 +47,19 @@ namespace OBVIVAN.Tests
 			}
 			Assert.True(withLine > 0 && without > 0);
 			Assert.Equal(withLine, lines.Count);
+		}
+
+		[Fact]
+		public void The_chart_swing_lines_are_drawn_in_SwingLineStyle_one_wide()
+		{
+			var start = new DateTime(2026, 3, 2, 9, 31, 0);
+			var bars = Enumerable.Range(0, 300).Select(i => new Bar(start.AddMinutes(i), Path(i), Path(i) + 0.25, Path(i) - 0.25, Path(i), 100)).ToList();
+			var multi = new OBVIVAN_MultiSwing { SwingLineStyle = DashStyleHelper.DashDotDot };
+			Chart.Run(multi, bars);
+			var lines = multi.DrawObjects.OfType<HorizontalLine>().Where(l => l.Tag.StartsWith("sHigh") || l.Tag.StartsWith("sLow")).ToList();
+			Assert.Contains(lines, l => l.Tag.StartsWith("sHigh"));
+			Assert.Contains(lines, l => l.Tag.StartsWith("sLow"));
+			Assert.All(lines, l => { Assert.Equal(DashStyleHelper.DashDotDot, l.Stroke.DashStyleHelper); Assert.Equal(1, l.Stroke.Width); });
 		}
 	}
 }
