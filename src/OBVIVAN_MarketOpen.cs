@@ -1505,13 +1505,15 @@ namespace NinjaTrader.NinjaScript.Indicators
 							
 							Draw.Line(this, "OpenPriceLine", false, Time[0], Open[0], Time[0].AddHours(nDaysAhead*24), Open[0], Brushes.Purple, DashStyleHelper.Solid, 2);
 							
-							// High and Low of a single tick seed the range. The range is not
-							// widened by later ticks in the shown code.
+							// High and Low of a single tick seed the range; each later tick of the
+							// open minute widens it below.
 							dHighRange = High[0];
 							dLowRange = Low[0];
 							
 							dInitialOpen = Open[0];
 						}
+						dHighRange = Math.Max(dHighRange, High[0]);
+						dLowRange = Math.Min(dLowRange, Low[0]);
 					}
 				}		
 
