@@ -336,7 +336,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // historical pass. Trend changes after that point never reach the file. The flag is
             // set even when reporting is off, so turning it on later has no effect until the
             // indicator reloads.
-            if(CurrentBar == (Bars.Count - 2) && !bReportWritten)
+            if(BarsInProgress == 0 && CurrentBar == (Bars.Count - 2) && !bReportWritten)
             {
                 if(bWriteReport)
                 {

@@ -115,6 +115,25 @@ namespace OBVIVAN.Tests
 		}
 
 		[Fact]
+		public void WriteReport_writes_every_trend_change_of_the_ticks_before_the_second_to_last_bar()
+		{
+			// Up, down and up again as in the test above, then the last price for two minutes more.
+			var prices = Enumerable.Range(0, 11).Select(i => 100.0 + i)
+				.Concat(Enumerable.Range(1, 40).Select(i => 110 - 0.25 * i)).Concat(Enumerable.Repeat(109.0, 25)).ToList();
+			var ticks = TickChart.Ticks(Start, prices);
+			var rsi = TickChart.Rsi(prices);
+			int up = First(rsi, 1, r => r >= 70), down = First(rsi, up, r => r <= 30), again = First(rsi, down, r => r >= 70);
+			var dir = Chart.UserProfile();
+
+			var trend = new OBVIVAN_DayTrend { WriteReport = true, ReportName = "Report" };
+			TickChart.Run(trend, TickChart.Minutes(ticks), ticks);
+
+			string Line(int i, double exit, string name) => prices[i] + "," + exit + ",2026-3-2," + ticks[i].Time.Hour + ":" + ticks[i].Time.Minute + "," + name;
+			Assert.Equal(new[] { Line(up, prices[down], "UpTrend"), Line(down, prices[again], "DownTrend"), Line(again, 0, "UpTrend") },
+				File.ReadAllLines(Path.Combine(dir, @"Documents\ABC123STATISTICS\Report.csv")));
+		}
+
+		[Fact]
 		public void Aggressive_mode_turns_a_downtrend_up_on_a_tick_above_the_prior_high()
 		{
 			// Up to 101 (the up trend's high), down 1 a tick to 95, then 102: above 101, RSI under 70.
