@@ -298,17 +298,17 @@ namespace NinjaTrader.NinjaScript.Indicators
 					//
 					// All that is required here is to examine the last candle and paint white if White Christmas
 					//
-					double dTopTail							= (High[0]-Close[0]) / (High[0]-Low[0]);
+					double dTopTail							= (High[1]-Close[1]) / (High[1]-Low[1]);
 					// In real time the white case also needs the busiest price below the open, and
 					// the orange case needs it above the open.
-					if(dTopTail < 0.25 && (High[0]-Low[0])/TickSize > 8 && (High[0]-Open[0]) / (High[0]-Low[0]) < 0.30 && largestVolume < Open[0]) {
-						BarBrush = Brushes.White;
-						CandleOutlineBrush	= Brushes.White;
+					if(dTopTail < 0.25 && (High[1]-Low[1])/TickSize > 8 && (High[1]-Open[1]) / (High[1]-Low[1]) < 0.30 && largestVolume < Open[1]) {
+						BarBrushes[1] = Brushes.White;
+						CandleOutlineBrushes[1]	= Brushes.White;
 					}
-					double dBottomTail						= (Close[0]-Low[0]) / (High[0]-Low[0]);
-					if(dBottomTail < 0.25 && (High[0]-Low[0])/TickSize > 8 && (Open[0]-Low[0]) / (High[0]-Low[0]) < 0.30 && largestVolume > Open[0]) {
-						BarBrush = Brushes.Orange;
-						CandleOutlineBrush	= Brushes.Orange;
+					double dBottomTail						= (Close[1]-Low[1]) / (High[1]-Low[1]);
+					if(dBottomTail < 0.25 && (High[1]-Low[1])/TickSize > 8 && (Open[1]-Low[1]) / (High[1]-Low[1]) < 0.30 && largestVolume > Open[1]) {
+						BarBrushes[1] = Brushes.Orange;
+						CandleOutlineBrushes[1]	= Brushes.Orange;
 					}
 					VolumeCluster[0]					= largestVolume;
 					// If no trades were collected, the volume is copied from the last record. This

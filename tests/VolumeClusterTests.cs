@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using Xunit;
@@ -49,6 +50,21 @@ namespace OBVIVAN.Tests
 			// The average of the last three busiest prices, on the bar whose first tick closed the last of them.
 			for (int j = 3; j <= closed; j++)
 				Assert.Equal(poc.Skip(j - 3).Take(3).Average(), cluster.ClusterAverage.GetValueAt(first + j), 9);
+		}
+
+		[Fact]
+		public void A_realtime_bar_with_a_top_tail_and_its_busiest_price_under_its_open_is_coloured_white_when_the_next_bar_opens()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 5, i => 100 + i * 0.25);
+			// Open 102, low 100, high 102.75, close 102.5: 11 ticks, tails 0.27 and 0.09 of the
+			// range, 50 lots at 100.5 under the open; then the first tick of the next bar.
+			var trades = new[] { 102, 1, 100.5, 50, 100, 1, 102.75, 1, 102.5, 1, 102.5, 1 };
+			var ticks = Enumerable.Range(0, trades.Length / 2).Select(i => Replay.Line(bars.Last().Time.AddSeconds(10 + 11 * i), trades[2 * i], trades[2 * i + 1]));
+			var cluster = new OBVIVAN_VolumeCluster();
+			Replay.Run(cluster, bars, ticks);
+
+			Assert.Same(Brushes.White, cluster.BarBrushes.GetValueAt(bars.Count));
+			Assert.Same(Brushes.White, cluster.CandleOutlineBrushes.GetValueAt(bars.Count));
 		}
 	}
 }
