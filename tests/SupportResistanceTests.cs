@@ -56,15 +56,7 @@ namespace OBVIVAN.Tests
 			int high = Hits(days, 104.25, 5), lower = Hits(days, 103.25, 5);
 			Assert.True(high > lower && lower > 0);
 			var sr = new OBVIVAN_SupportResistance { NumberOfResistanceHits = lower };
-			Assert.True(sr.IsLicenceRefused);
-			var bars = new Bars(new Instrument("ES", 0.25), new BarsPeriod { BarsPeriodType = BarsPeriodType.Day, Value = 1 });
-			foreach (var b in days) bars.Add(b.Time, b.Open, b.High, b.Low, b.Close, b.Volume);
-			var run = new ChartRun(sr, bars);
-			run.Configure();
-			run.DataLoaded();
-			run.Historical();
-
-			var lines = sr.DrawObjects.OfType<HorizontalLine>().ToList();
+			var lines = Lines(days, sr);
 			Assert.DoesNotContain(lines, l => l.StartAnchor.Price == 103.25);
 			var tier = Enumerable.Range(1, 10).Last(k => high > (int)typeof(OBVIVAN_SupportResistance).GetProperty("SwingHit" + 10 * k).GetValue(sr));
 			var line = Assert.Single(lines, l => l.StartAnchor.Price == 104.25);
@@ -91,6 +83,7 @@ namespace OBVIVAN.Tests
 			Assert.Equal(dayTrade.Count + swing, both.Count);
 		}
 
+		/// <summary>The horizontal lines drawn by a run on daily bars, behind the refused licence.</summary>
 		private static List<HorizontalLine> Lines(List<Bar> days, OBVIVAN_SupportResistance sr)
 		{
 			var bars = new Bars(new Instrument("ES", 0.25), new BarsPeriod { BarsPeriodType = BarsPeriodType.Day, Value = 1 });
