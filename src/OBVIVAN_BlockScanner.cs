@@ -161,16 +161,16 @@ namespace NinjaTrader.NinjaScript.Indicators
                 {
 
                     // The trade price is compared with the current bid by exact double equality. A
-                    // block at the bid counts as selling and takes Volume0 off the running total.
+                    // block at the bid counts as selling and takes the block size off the running total.
                     if (Close[0] == GetCurrentBid())
                     {
                         // This line is always drawn, with a fixed dash style and width 2, whatever
                         // DisplayHorizontalLine, Level2LineStyle and LineWidth hold. Only the ask
                         // and market branches read those settings.
                         Draw.HorizontalLine(this, "block" + blocknumber.ToString(), false, Close[0], eSwingTradeColor, NinjaTrader.Gui.DashStyleHelper.Dash, 2);
-                        // This subtracts the whole bar's running volume (Volume0), not the size of
-                        // the block (Volume0 - Volume1).
-                        contracts -= Volume0;
+                        // This subtracts the size of the block (Volume0 - Volume1), not the whole
+                        // bar's running volume (Volume0).
+                        contracts -= (Volume0 - Volume1);
                         // Label tags use nBid, which only grows, so labels pile up on the chart.
                         // Lines reuse a small set of tags. The label sits nTickOffset ticks above
                         // the price: with an offset of 3 and a tick size of 0.25, it is 0.75 above
@@ -183,9 +183,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 
                     else if (Close[0] == GetCurrentAsk())
                     {
-                        // A block at the ask counts as buying and adds the whole running bar
-                        // volume to the net total.
-                        contracts += Volume0;
+                        // A block at the ask counts as buying and adds the block size
+                        // to the net total.
+                        contracts += (Volume0 - Volume1);
 
                         if (bDisplayHorizontalLine)
                         { Draw.HorizontalLine(this, "block" + blocknumber.ToString(), false, Close[0], eSwingTradeColor, eLevel2LineStyle, nLineWidth); }

@@ -69,6 +69,8 @@ namespace OBVIVAN.Tests
 				Assert.Equal(price, line.StartAnchor.Price, 9);
 				Assert.Same(scanner.SwingTradeColor, line.Stroke.Brush);
 			}
+			// The net count takes each block's size: 75 sold at the bid, 60 bought at the ask.
+			Assert.Equal(60 - 75, scanner.contracts);
 		}
 	}
 }
