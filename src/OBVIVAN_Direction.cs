@@ -320,7 +320,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						}
 						
 						//Mark the bar with a vertical line when crossing to buy or sell
-						if( EnergyLine[1] < HistogramLine[0] && EnergyLine[0] > HistogramLine[0]  )
+						if( EnergyLine[1] < HistogramLine[1] && EnergyLine[0] > HistogramLine[0]  )
 						{
 							if( IsFirstTickOfBar )
 							{
@@ -339,7 +339,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 								nEnergyLineCount = 0;
 							}
 						}
-						else if(EnergyLine[1] > HistogramLine[0] && EnergyLine[0] < HistogramLine[0])
+						else if(EnergyLine[1] > HistogramLine[1] && EnergyLine[0] < HistogramLine[0])
 						{
 							if( IsFirstTickOfBar  )
 							{

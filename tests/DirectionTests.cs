@@ -53,9 +53,11 @@ namespace OBVIVAN.Tests
 				Assert.Equal(momentum[tickBars.FindLastIndex(t => t.Time < next)], direction.Momentum.GetValueAt(i), 9);
 			}
 
-			// The energy line crossing up through the histogram (its last bar below, this bar above).
-			int cross = Enumerable.Range(3, bars.Count - 3).Last(i => Cci(bars, i - 1) < Mean(k, i, 7) - 50 && Cci(bars, i) > Mean(k, i, 7) - 50);
-			Assert.Equal(bars[cross].Time, Assert.IsType<VerticalLine>(direction.DrawObjects["Up"]).StartAnchor.Time);
+			// The energy line crossing the histogram: below it on the last bar and above it on this one, or the reverse.
+			Func<int, double> gap = i => Cci(bars, i) - (Mean(k, i, 7) - 50);
+			var crosses = Enumerable.Range(3, bars.Count - 3).Where(i => gap(i - 1) * gap(i) < 0).ToList();
+			Assert.Equal(crosses, Enumerable.Range(3, bars.Count - 3).Where(i => direction.PlotBrushes[0].GetValueAt(i) == direction.EnergyLineCrossover));
+			Assert.Equal(bars[crosses.Last(i => gap(i) > 0)].Time, Assert.IsType<VerticalLine>(direction.DrawObjects["Up"]).StartAnchor.Time);
 		}
 	}
 }
