@@ -14,6 +14,7 @@ using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.Core;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 #endregion
 
 //This namespace holds Indicators in this folder and is required. Do not change it. 
@@ -926,12 +927,12 @@ namespace NinjaTrader.NinjaScript.Indicators
                      bDislpayBackground + "," + nEntryExitLineWidth + "," + nMainLineWIdth + "," + nEntryExitRegionOpacity + "," +
                      pEntryExitUpColor + "," + pEntryExitDownColor + "," + bUseSounds + "," + BuySoundFile + "," + SellSoundFile + "," +
                      bDispalyTargets + "," + bDispalyHistoricalTargets + "," + bDisplayPotentialTicks + "," + bUseTarget1 + "," +
-                     nTarget1ATR + "," + eTarget1Color + "," + eTarget1LineStyle + "," + nTarget1LineWidth + "," + bUseTarget2 + "," + nTarget2ATR + "," +
-                     eTarget2Color + "," + eTarget2LineStyle + "," + nTarget2LineWidth + "," + bUseTarget3 + "," + nTarget3ATR + "," + eTarget3Color + "," +
-                     eTarget3LineStyle + "," + nTarget3LineWidth + "," + bUseTarget4 + "," + nTarget4ATR + "," + eTarget4Color + "," + eTarget4LineStyle + "," +
-                     nTarget4LineWidth + "," + bUseTarget5 + "," + nTarget5ATR + "," + eTarget5Color + "," + eTarget5LineStyle + "," + nTarget5LineWidth + "," +
-                     bUseTarget6 + "," + nTarget6ATR + "," + eTarget6Color + "," + eTarget6LineStyle + "," + nTarget6LineWidth + "," +
-                     bUseTarget7 + "," + nTarget7ATR + "," + eTarget7Color + "," + eTarget7LineStyle + "," + nTarget7LineWidth + "," +
+                     nTarget1ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget1Color + "," + eTarget1LineStyle + "," + nTarget1LineWidth + "," + bUseTarget2 + "," + nTarget2ATR.ToString(CultureInfo.InvariantCulture) + "," +
+                     eTarget2Color + "," + eTarget2LineStyle + "," + nTarget2LineWidth + "," + bUseTarget3 + "," + nTarget3ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget3Color + "," +
+                     eTarget3LineStyle + "," + nTarget3LineWidth + "," + bUseTarget4 + "," + nTarget4ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget4Color + "," + eTarget4LineStyle + "," +
+                     nTarget4LineWidth + "," + bUseTarget5 + "," + nTarget5ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget5Color + "," + eTarget5LineStyle + "," + nTarget5LineWidth + "," +
+                     bUseTarget6 + "," + nTarget6ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget6Color + "," + eTarget6LineStyle + "," + nTarget6LineWidth + "," +
+                     bUseTarget7 + "," + nTarget7ATR.ToString(CultureInfo.InvariantCulture) + "," + eTarget7Color + "," + eTarget7LineStyle + "," + nTarget7LineWidth + "," +
                      bUseClose + "," + eClosePriceColor + "," + eClosePriceLineStyle + "," + nClosePriceLineWidth + "," + bUseSuggestedLimitOrder + "," +
                      eSuggestedLimitOrderColor + "," + eSuggestedLimitOrderLineStyle + "," + nSuggestedLimitOrderLineWidth
                      ;
@@ -1003,42 +1004,42 @@ namespace NinjaTrader.NinjaScript.Indicators
                 bDispalyHistoricalTargets = bool.Parse(aMethodSignature[18]);
                 bDisplayPotentialTicks = bool.Parse(aMethodSignature[19]);//Target 1
                 bUseTarget1 = bool.Parse(aMethodSignature[20]);
-                // double.Parse uses the current culture. A file saved under a culture with a comma
-                // decimal separator splits the number across two fields.
-                nTarget1ATR = double.Parse(aMethodSignature[21]);
+                // Doubles are written and parsed with the invariant culture, so the decimal
+                // separator never clashes with the comma delimiter.
+                nTarget1ATR = double.Parse(aMethodSignature[21], CultureInfo.InvariantCulture);
                 eTarget1Color = FindColor(aMethodSignature[22]);
                 eTarget1LineStyle = FindDashStyleValue(aMethodSignature[23]);
                 nTarget1LineWidth = int.Parse(aMethodSignature[24]);// Target 2
                 bUseTarget2 = bool.Parse(aMethodSignature[25]);
-                nTarget2ATR = double.Parse(aMethodSignature[26]);
+                nTarget2ATR = double.Parse(aMethodSignature[26], CultureInfo.InvariantCulture);
                 eTarget2Color = FindColor(aMethodSignature[27]);
                 eTarget2LineStyle = FindDashStyleValue(aMethodSignature[28]);
                 nTarget2LineWidth = int.Parse(aMethodSignature[29]);// Target 3
 
                 bUseTarget3 = bool.Parse(aMethodSignature[30]);
-                nTarget3ATR = double.Parse(aMethodSignature[31]);
+                nTarget3ATR = double.Parse(aMethodSignature[31], CultureInfo.InvariantCulture);
                 eTarget3Color = FindColor(aMethodSignature[32]);
                 eTarget3LineStyle = FindDashStyleValue(aMethodSignature[33]);
                 nTarget3LineWidth = int.Parse(aMethodSignature[34]);// Target 4
                 bUseTarget4 = bool.Parse(aMethodSignature[35]);
-                nTarget4ATR = double.Parse(aMethodSignature[36]);
+                nTarget4ATR = double.Parse(aMethodSignature[36], CultureInfo.InvariantCulture);
                 eTarget4Color = FindColor(aMethodSignature[37]);
                 eTarget4LineStyle = FindDashStyleValue(aMethodSignature[38]);
                 nTarget4LineWidth = int.Parse(aMethodSignature[39]);// Target 5
                 bUseTarget5 = bool.Parse(aMethodSignature[40]);
-                nTarget5ATR = double.Parse(aMethodSignature[41]);
+                nTarget5ATR = double.Parse(aMethodSignature[41], CultureInfo.InvariantCulture);
                 eTarget5Color = FindColor(aMethodSignature[42]);
                 eTarget5LineStyle = FindDashStyleValue(aMethodSignature[43]);
                 nTarget5LineWidth = int.Parse(aMethodSignature[44]);// Target 6
 
                 bUseTarget6 = bool.Parse(aMethodSignature[45]);
-                nTarget6ATR = double.Parse(aMethodSignature[46]);
+                nTarget6ATR = double.Parse(aMethodSignature[46], CultureInfo.InvariantCulture);
                 eTarget6Color = FindColor(aMethodSignature[47]);
                 eTarget6LineStyle = FindDashStyleValue(aMethodSignature[48]);
                 nTarget6LineWidth = int.Parse(aMethodSignature[49]);// Target 7 / Stop
 
                 bUseTarget7 = bool.Parse(aMethodSignature[50]);
-                nTarget7ATR = double.Parse(aMethodSignature[51]);
+                nTarget7ATR = double.Parse(aMethodSignature[51], CultureInfo.InvariantCulture);
                 eTarget7Color = FindColor(aMethodSignature[52]);
                 eTarget7LineStyle = FindDashStyleValue(aMethodSignature[53]);
                 nTarget7LineWidth = int.Parse(aMethodSignature[54]);//Close
