@@ -291,29 +291,29 @@ namespace NinjaTrader.NinjaScript.Indicators
 				// Each series keeps its own previous and current ATR pair. The square's colour
 				// compares only these two, and only on bars of this series.
 				nLastATR1 = nATR1;
-				nATR1 = (int) (ATR(4)[0] / TickSize);
+				nATR1 = (int) (ATR(BarsArray[1], 4)[0] / TickSize);
 			}
 			
 			if (BarsInProgress == 2)
 			{
 				nLastATR2 = nATR2;
-				nATR2 = (int) (ATR(4)[0] / TickSize);
+				nATR2 = (int) (ATR(BarsArray[2], 4)[0] / TickSize);
 			}
 			
 			if (BarsInProgress == 3)
 			{
 				nLastATR3 = nATR3;
-				nATR3 = (int) (ATR(4)[0] / TickSize);
+				nATR3 = (int) (ATR(BarsArray[3], 4)[0] / TickSize);
 			}
 			if (BarsInProgress == 4)
 			{
 				nLastATR4 = nATR4;
-				nATR4 = (int) (ATR(4)[0] / TickSize);
+				nATR4 = (int) (ATR(BarsArray[4], 4)[0] / TickSize);
 			}
 			if (BarsInProgress == 5)
 			{
 				nLastATR5 = nATR5;
-				nATR5 = (int) (ATR(4)[0] / TickSize);
+				nATR5 = (int) (ATR(BarsArray[5], 4)[0] / TickSize);
 			}
 			
         }
@@ -323,6 +323,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#region Properties
 
 		// ------------------------------------  Bull Brush
+		[XmlIgnore]
 		public System.Windows.Media.Brush BullBrush
 		{
 			get { return pBullBrush; }
@@ -340,6 +341,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		}
 		
 		// ------------------------------------  Bear Brush
+		[XmlIgnore]
 		public System.Windows.Media.Brush BearBrush
 		{
 			get { return pBearBrush; }
@@ -354,6 +356,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			set { pBearBrush = NinjaTrader.Gui.Serialize.StringToBrush(value); }
 		}
 		// ------------------------------------  Neutral Brush
+		[XmlIgnore]
 		public System.Windows.Media.Brush NeutralBrush
 		{
 			get { return pNeutralBrush; }

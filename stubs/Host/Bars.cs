@@ -18,7 +18,8 @@ namespace NinjaTrader.Data
 		public override string ToString() { return Value + " " + BarsPeriodType; }
 	}
 
-	public partial class Bars
+	/// <summary>As an input series, bars give their close.</summary>
+	public partial class Bars : NinjaTrader.NinjaScript.ISeries<double>
 	{
 		private readonly List<DateTime> times = new List<DateTime>();
 		private readonly List<double> opens = new List<double>(), highs = new List<double>(), lows = new List<double>(), closes = new List<double>(), volumes = new List<double>();
@@ -60,6 +61,10 @@ namespace NinjaTrader.Data
 		public double GetLow(int index) { return lows[index]; }
 		public double GetClose(int index) { return closes[index]; }
 		public double GetVolume(int index) { return volumes[index]; }
+
+		public double this[int barsAgo] { get { return GetClose(CurrentIndex - barsAgo); } }
+		public bool IsValidDataPoint(int barsAgo) { int i = CurrentIndex - barsAgo; return i >= 0 && i < Count; }
+		public double GetValueAt(int barIndex) { return GetClose(barIndex); }
 
 		public bool IsFirstBarOfSession { get { return IsFirstOfSession(CurrentIndex); } }
 

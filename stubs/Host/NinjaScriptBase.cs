@@ -232,6 +232,7 @@ namespace NinjaTrader.NinjaScript
 
 		private static Bars BarsOf(ISeries<double> input)
 		{
+			if (input is Bars) return (Bars)input;
 			if (input is PriceSeries) return ((PriceSeries)input).Bars;
 			if (input is Series<double>) return ((Series<double>)input).Owner.Bars;
 			if (input is NinjaScriptBase) return ((NinjaScriptBase)input).Bars;
