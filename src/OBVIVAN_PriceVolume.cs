@@ -324,7 +324,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[0].ToString(), -5, Close[0] + 1*TickSize, 0, pEllipseDownColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
 					}
 				}
-				else if (bDisplayCircle && (VOL()[1] >= nMaxVolumeEllipse) && bVolumeCalculted && bUseAverageVolume == false)
+				else if (bDisplayCircle && (VOL()[0] >= nMaxVolumeEllipse) && bVolumeCalculted && bUseAverageVolume == false)
 				{
 					if (Open[0] > Close[0])
 					{
@@ -336,7 +336,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						Draw.Line(this, "circL" + CurrentBar.ToString(), false , Time[0], Close[0], Time[0].AddMinutes(5), Close[0], pEllipseUpColor, eVolumeLineStyle, nLineThickness);
 						if ( DrawObjects["HVlow" + CurrentBar.ToString()] != null)
 							RemoveDrawObject("HVlow" + CurrentBar.ToString());	
-						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[1].ToString(), -5, Close[0] + 1*TickSize, 0, pEllipseUpColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
+						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[0].ToString(), -5, Close[0] + 1*TickSize, 0, pEllipseUpColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
 					}
 					else
 					{
@@ -348,7 +348,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 						Draw.Line(this, "circL" + CurrentBar.ToString(), false , Time[0], Close[0], Time[0].AddMinutes(5), Close[0], pEllipseDownColor, eVolumeLineStyle, nLineThickness);	
 						if ( DrawObjects["HVlow" + CurrentBar.ToString()] != null)
 							RemoveDrawObject("HVlow" + CurrentBar.ToString());	
-						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[1].ToString(), -5, Close[0] + 1*TickSize, 0, pEllipseDownColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
+						Draw.Text(this, "HVlow" + CurrentBar.ToString(), false, VOL()[0].ToString(), -5, Close[0] + 1*TickSize, 0, pEllipseDownColor, fPatternFont, TextAlignment.Right, Brushes.Transparent, Brushes.Transparent, 0);
 					}
 				}
 				//this will clear all the rectangles above/below the price bars each time
