@@ -309,11 +309,12 @@ namespace NinjaTrader.NinjaScript.Indicators
 						}
 						
 						// Configure High Low Ranges
+						int nSwingTicks = (int)Math.Round((Math.Abs(dHighLowPrice - dStartPrice)/ TickSize),0);
+						double dSwingStartPrice = dStartPrice;
 						
 						dSuperTrendCrossoverPrice = Low[0];						
-						// The crossover price is reset before the fields below. The order matters
-						// because the swing record further down reads dStartPrice and
-						// dHighLowPrice after they are reset.
+						// The crossover price is reset before the fields below. The swing record
+						// further down uses the values saved above, before they are reset.
 						CrossOverPrice[0] = dSuperTrendCrossoverPrice;
 						PlotBrushes[1][0] = pPriceLineUpColor;
 						
@@ -338,15 +339,15 @@ namespace NinjaTrader.NinjaScript.Indicators
 						
 						if(lSwingInformation.Count > 0)
 						{
-							// The tick count here uses the values just reset on this bar (High and
-							// Low of the crossing bar), not the finished swing. The first record
+							// The tick count and start price here are those of the finished swing,
+							// saved before the reset. The first record
 							// uses the current time as TimeStamp, and later records copy the
 							// previous record's StartTime.
-							lSwingInformation.Add(new SwingInformation(1,(int)Math.Round((Math.Abs(dHighLowPrice - dStartPrice)/ TickSize),0),lSwingInformation[lSwingInformation.Count-1].StartTime,dStartPrice,Time[0]));
+							lSwingInformation.Add(new SwingInformation(1,nSwingTicks,lSwingInformation[lSwingInformation.Count-1].StartTime,dSwingStartPrice,Time[0]));
 						}
 						else
 						{
-							lSwingInformation.Add(new SwingInformation(1,(int)Math.Round((Math.Abs(dHighLowPrice - dStartPrice)/ TickSize),0),Time[0],dStartPrice,Time[0]));
+							lSwingInformation.Add(new SwingInformation(1,nSwingTicks,Time[0],dSwingStartPrice,Time[0]));
 						}	
 						
 					}
@@ -552,6 +553,19 @@ namespace NinjaTrader.NinjaScript.Indicators
 			else
 			{
 								
+				// Track the swing extreme within the bar
+				if(bSuperTrendCrossoverPriceActivated == true)
+				{
+					if(bIsUptrend == false && High[0] > dHighLowPrice)
+					{
+						dHighLowPrice = High[0];
+					}
+					else if(bIsUptrend == true && Low[0] < dHighLowPrice)
+					{
+						dHighLowPrice = Low[0];
+					}
+				}
+				
 				// Determine Profit
 				if(bIsUptrend == false )
 				{
