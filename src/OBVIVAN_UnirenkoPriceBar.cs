@@ -32,6 +32,7 @@ private SimpleFont myFont = new SimpleFont("Arial", 16) { Size = 16, Bold = true
 private int nSoundNumber;
 private bool bCandleGreen = true;
 private int nNumber = 1;
+private int nLastCountedBar = -1;
 private DateTime tCurrentTime;
 private double dHigh;
 private double dLow;
@@ -222,7 +223,7 @@ if (High[1] == Close[1] && Low[0] == Close[0]) {nNumber = 1; return; }
 // are equal, the count is left unchanged and no number is drawn.
 if (Close[0] > Close[1]) 
 {
-    nNumber = nNumber+1;
+    if (CurrentBar != nLastCountedBar) { nNumber = nNumber+1; nLastCountedBar = CurrentBar; }
     if(bInvertNumbers == false)
 	{
 	// The tag includes CurrentBar, so every bar keeps its own number. Ticks within the same bar
@@ -236,7 +237,7 @@ if (Close[0] > Close[1])
 	}
 }
 else if (Close[0] < Close[1]) 
-	{nNumber = nNumber+1;
+	{if (CurrentBar != nLastCountedBar) { nNumber = nNumber+1; nLastCountedBar = CurrentBar; }
 	if(bInvertNumbers == false)
 	{Draw.Text(this, "BarNumber"+ CurrentBar , false, nNumber.ToString(), 0, Low[0] - (nBarOffSet*TickSize), -10, pBarNumberColor, fBarFont, TextAlignment.Center, Brushes.Transparent, Brushes.Transparent, 10);}
 	else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using Xunit;
@@ -43,6 +44,18 @@ namespace OBVIVAN.Tests
 			AssertLevel(price, "HighLine", down.Time, 99 + 20 * 0.25);
 			AssertLevel(price, "LowLine", down.Time, 99 - 3 * 0.25);
 			Assert.Equal("104", Assert.IsType<Text>(price.DrawObjects["DPIHigh"]).DisplayText);
+		}
+
+		[Fact]
+		public void Live_ticks_of_a_bar_count_it_once_in_the_run_of_bar_numbers()
+		{
+			// Rising closes: bars 2, 3 and 4 are numbered 2, 3 and 4.
+			var bars = Chart.Minutes(T, 5, i => 100 + 0.5 * i);
+			var t = bars[4].Time.AddSeconds(10);
+			var price = new OBVIVAN_UnirenkoPriceBar { theBarNumbers = true };
+			Replay.Run(price, bars, new[] { 102.25, 102.5, 102.75 }.Select((p, i) => Replay.Line(t.AddSeconds(i), p, 10)));
+			Assert.Equal("4", Assert.IsType<Text>(price.DrawObjects["BarNumber4"]).DisplayText);
+			Assert.Equal("5", Assert.IsType<Text>(price.DrawObjects["BarNumber5"]).DisplayText);
 		}
 	}
 }
