@@ -16,6 +16,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 		private double 			iCumVolume;
 		private double 			iCumTypicalVolume;
 		private double 			dStdDev;
+		private double 			dBarVolume;
+		private double 			dBarTypicalVolume;
 		
 		private Brush 			pPreviousDayCloseColor		= Brushes.Gold;
 		private Brush 			pStandardDevColor			= Brushes.Ivory;		
@@ -127,8 +129,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 		protected override void OnBarUpdate()
 		{
-			// The sums and plots are updated once per bar on its first tick, using values from
-			// that tick only. Later ticks of the same bar feed only the alert check.
+			// The resets and plots are set up on the first tick of each bar. Later ticks of the
+			// same bar replace that bar's share of the sums and feed the alert check.
 			if (IsFirstTickOfBar)
 			{
 				// On the very first bar the manual start and the next-reset marker are anchored to
@@ -145,6 +147,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				if (bUseManualVWAP)
 				{
 					var _BarTime	= Time[0];
+					tManualMarketOpenTime	= new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketOpen.Hour, dMarketOpen.Minute, 0);
 					
 					// Resets when the bar time has reached today's manual start and the start
 					// equals the next-reset marker, meaning no reset has happened yet for this
@@ -203,6 +206,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				// volume-weighted deviation from the VWAP. It therefore does not reset with the
 				// session.
 				dStdDev				= StdDev(14)[0];
+				dBarVolume			= VOL()[0];
+				dBarTypicalVolume	= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3);
 				// VWAP is the running sum of volume times typical price divided by the running sum
 				// of volume. Example: bars of volume 100 at typical price 10 and volume 300 at
 				// typical price 12 give (1000 + 3600) / 400 = 11.5. Zero cumulative volume gives a
@@ -231,8 +236,23 @@ namespace NinjaTrader.NinjaScript.Indicators
 			else
 			{
 				
+				iCumVolume			+= VOL()[0] - dBarVolume;
+				iCumTypicalVolume	+= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3) - dBarTypicalVolume;
+				dBarVolume			= VOL()[0];
+				dBarTypicalVolume	= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3);
+				VWAP[0]				= iCumTypicalVolume / iCumVolume;
+				
+				if (CurrentBar > 1)
+					PlotBrushes[0][0]	= VWAP[0] > VWAP[1] ? Brushes.LimeGreen : Brushes.OrangeRed;
+				
+				if (bDisplayStandardDeviation)
+				{
+					DEVUP[0]		= VWAP[0] + dStdDev;
+					DEVDOWN[0]		= VWAP[0] - dStdDev;
+				}
+				
 				// Runs only on ticks after the first tick of a bar, so it compares the live close
-				// against the VWAP value set on that bar's first tick. The distance is measured in
+				// against the VWAP value updated on this tick. The distance is measured in
 				// ticks. Example: with a 0.25 tick size, a close 2.00 away is 8 ticks, which is
 				// under the default 12.
 				if (Math.Abs(Close[0] - VWAP[0])/TickSize < nTicksAway && bPlayAlert)
