@@ -73,6 +73,8 @@ namespace NinjaTrader.NinjaScript.Indicators
         double iCumVolume;
         double iCumTypicalVolume;
         double dStdDev;
+        double dBarVolume;
+        double dBarTypicalVolume;
 
         //do the new day calc
         DateTime tManualMarketOpenTime;
@@ -174,8 +176,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 
         #region OnBarUpdate()
         /// <summary>
-        /// All accumulation, plotting and drawing happen once per bar, on its first tick. Later
-        /// ticks of the same bar only run the alert check in the final else branch.
+        /// Resets, session lines and the region drawing happen once per bar, on its first tick.
+        /// Later ticks of the same bar update the sums, plots and alert check in the final else branch.
         /// </summary>
         protected override void OnBarUpdate()
         {
@@ -193,6 +195,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 if (bUseManualVWAP == true)
                 {
                     DateTime logt = Time[0];
+                    tManualMarketOpenTime = new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketOpen.Hour, dMarketOpen.Minute, 0);
                     
                     // A reset fires when the bar is at or after the open and that open is still
                     // pending, meaning both markers are equal. Moving the pending marker a day
@@ -263,6 +266,8 @@ namespace NinjaTrader.NinjaScript.Indicators
                     }
 
                 }
+                dBarVolume = VOL()[0];
+                dBarTypicalVolume = VOL()[0] * (((High[0] + Low[0] + Close[0]) / 3));
                 // StdDev(14) is taken over the input series, not over VWAP. The bands therefore
                 // sit one 14-bar deviation of price on either side of VWAP.
                 dStdDev = StdDev(14)[0];
@@ -305,6 +310,22 @@ namespace NinjaTrader.NinjaScript.Indicators
 
             else
             {
+                // Later ticks replace this bar's earlier contribution with its current volume and
+                // prices, so the live VWAP and bands follow the whole bar.
+                double dTypicalVolume = VOL()[0] * (((High[0] + Low[0] + Close[0]) / 3));
+                iCumVolume += VOL()[0] - dBarVolume;
+                iCumTypicalVolume += dTypicalVolume - dBarTypicalVolume;
+                dBarVolume = VOL()[0];
+                dBarTypicalVolume = dTypicalVolume;
+                VWAP[0] = iCumTypicalVolume / iCumVolume;
+                if (CurrentBar > 1)
+                    PlotBrushes[0][0] = VWAP[0] > VWAP[1] ? Brushes.LimeGreen : Brushes.OrangeRed;
+                if (bDisplayStandardDeviation == true)
+                {
+                    dStdDev = StdDev(14)[0];
+                    DEVUP[0] = VWAP[0] + dStdDev;
+                    DEVDOWN[0] = VWAP[0] - dStdDev;
+                }
                 // The distance from VWAP is measured in ticks. Example: close 100.50, VWAP 100.25
                 // and tick size 0.25 give 1 tick, which is under the default of 12. This runs only
                 // on ticks after the first in a bar.

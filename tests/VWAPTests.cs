@@ -46,6 +46,40 @@ namespace OBVIVAN.Tests
 		}
 
 		[Fact]
+		public void A_manual_open_at_or_before_the_first_bar_restarts_vwap_on_each_days_first_bar()
+		{
+			var open = new DateTime(2017, 1, 1, 9, 30, 0);
+			var vwap = new OBVIVAN_VWAP { UseManualVWAP = true, dMarketOpen = open };
+			var test = new OBVIVAN_VWAP_TEST { UseManualVWAP = true, dMarketOpen = open };
+			Chart.Run(vwap, TwoDays);
+			Chart.Run(test, TwoDays);
+			var expected = ExpectedVwap(TwoDays);
+			for (int i = 0; i < TwoDays.Count; i++)
+			{
+				Assert.Equal(expected[i], vwap.VWAP.GetValueAt(i), 9);
+				Assert.Equal(expected[i], test.VWAP.GetValueAt(i), 9);
+			}
+		}
+
+		[Fact]
+		public void Live_vwap_takes_the_whole_forming_bar_not_only_its_first_tick()
+		{
+			var bars = TwoDays.Take(60).ToList();
+			var t = bars.Last().Time.AddSeconds(10);
+			// price, volume: three ticks of one new bar, each a change of price.
+			var ticks = new[] { new[] { 101.0, 40 }, new[] { 102.0, 70 }, new[] { 100.5, 90 } };
+			var lines = ticks.Select((k, i) => Replay.Line(t.AddSeconds(i), k[0], k[1])).ToList();
+			double volume = bars.Sum(b => b.Volume) + 200, weighted = bars.Sum(b => b.Volume * b.Typical) + 200 * (102 + 100.5 + 100.5) / 3;
+
+			var vwap = new OBVIVAN_VWAP();
+			var test = new OBVIVAN_VWAP_TEST();
+			Replay.Run(vwap, bars, lines);
+			Replay.Run(test, bars, lines);
+			Assert.Equal(weighted / volume, vwap.VWAP.GetValueAt(60), 9);
+			Assert.Equal(weighted / volume, test.VWAP.GetValueAt(60), 9);
+		}
+
+		[Fact]
 		public void Template_written_by_SaveTemplate_reads_back_the_same_settings()
 		{
 			Chart.UserProfile();
