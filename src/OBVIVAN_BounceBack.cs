@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Xml.Serialization;
+using System.Globalization;
 #endregion
 
 // This namespace holds Indicators in this folder and is required. Do not change it.
@@ -337,7 +338,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // color, down color, opacity, retrace ticks, retrace up color, retrace down color.
             // Brushes are written through their string form, which FindColor matches against its
             // list.
-            sReportOut = dSweetValue + "," + pUptTrendColor + "," + pDownTrendColor + "," + nBackGroundOpacity + "," + dRetraceValue + "," + pRetraceUpTrendColor + "," + pRetraceDownTrendColor;
+            sReportOut = dSweetValue.ToString(CultureInfo.InvariantCulture) + "," + pUptTrendColor + "," + pDownTrendColor + "," + nBackGroundOpacity + "," + dRetraceValue.ToString(CultureInfo.InvariantCulture) + "," + pRetraceUpTrendColor + "," + pRetraceDownTrendColor;
             SaveFile.WriteLine(sReportOut);
             SaveFile.Close();
         }
@@ -356,11 +357,11 @@ namespace NinjaTrader.NinjaScript.Indicators
                 parts = sMyLine.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                 // Values are assigned to the backing fields directly, so the property clamps (a
                 // minimum of 1 tick, opacity of at least 0) are not applied to loaded values.
-                dSweetValue = double.Parse(parts[0]);
+                dSweetValue = double.Parse(parts[0], CultureInfo.InvariantCulture);
                 pUptTrendColor = FindColor(parts[1]);
                 pDownTrendColor = FindColor(parts[2]);
                 nBackGroundOpacity = int.Parse(parts[3]);
-                dRetraceValue = double.Parse(parts[4]);
+                dRetraceValue = double.Parse(parts[4], CultureInfo.InvariantCulture);
                 pRetraceUpTrendColor = FindColor(parts[5]);
                 pRetraceDownTrendColor = FindColor(parts[6]);
                 ExportFileName.Close();
