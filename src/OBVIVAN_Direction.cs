@@ -24,6 +24,7 @@ using DashStyleHelper = NinjaTrader.Gui.DashStyleHelper;
 using Brush = System.Windows.Media.Brush;
 using NinjaTrader.NinjaScript.DrawingTools;
 
+using System.Globalization;
 #endregion
 
 //This namespace holds Indicators in this folder and is required. Do not change it. 
@@ -688,7 +689,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				// The field order must match the indexes in readParameters. Brushes are written
 				// with ToString, which for a solid colour gives the "#AARRGGBB" form that
 				// FindColor looks for. Bools come out as True and False, which bool.Parse accepts.
-				sLine		= BuySoundFile+ "," + SellSoundFile + ","+ bShowTrendBackground + "," + nBackGroundOpacity+ "," + bShowHistogram + "," +  pHistogramUp + "," + pHistogramDown + "," + pHistogramCaution+ "," + nHistograqmOpacity + "," + nChopOpacity + "," + bShowHistogramLine + "," + nHistogramLineSize + "," + pHistogramLine + "," + bShowEnergyLine + "," + nEnergyLineSize + "," + pEnergyLine + "," + pEnergyLineCrossover+ "," +bDisplyChopZone + "," + UpperZoneLevel+ "," + LowerZoneLevel+ "," + RegionBrush+ "," + Opacity+ "," + OutsideOpacity;
+				sLine		= BuySoundFile+ "," + SellSoundFile + ","+ bShowTrendBackground + "," + nBackGroundOpacity+ "," + bShowHistogram + "," +  pHistogramUp + "," + pHistogramDown + "," + pHistogramCaution+ "," + nHistograqmOpacity + "," + nChopOpacity + "," + bShowHistogramLine + "," + nHistogramLineSize + "," + pHistogramLine + "," + bShowEnergyLine + "," + nEnergyLineSize + "," + pEnergyLine + "," + pEnergyLineCrossover+ "," +bDisplyChopZone + "," + UpperZoneLevel.ToString(CultureInfo.InvariantCulture)+ "," + LowerZoneLevel.ToString(CultureInfo.InvariantCulture)+ "," + RegionBrush+ "," + Opacity+ "," + OutsideOpacity;
 
 				sw.WriteLine(	sLine	);
 			}
@@ -733,8 +734,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				pEnergyLine						= FindColor( values[15] );
 				pEnergyLineCrossover			= FindColor( values[16] );
 				bDisplyChopZone					= bool.Parse( values[17] );
-				UpperZoneLevel					= double.Parse( values[18] );
-				LowerZoneLevel					= double.Parse( values[19] );
+				UpperZoneLevel					= double.Parse( values[18], CultureInfo.InvariantCulture );
+				LowerZoneLevel					= double.Parse( values[19], CultureInfo.InvariantCulture );
 				RegionBrush						= FindColor( values[20] );
 				Opacity							= int.Parse( values[21] );
 				OutsideOpacity					= int.Parse( values[22] );
