@@ -25,6 +25,7 @@ using System.Windows.Controls;
 using System.Linq;
 using System.Windows.Threading;
 using NinjaTrader.NinjaScript.DrawingTools;
+using System.Globalization;
 #endregion
 
 namespace NinjaTrader.NinjaScript.Indicators
@@ -2268,15 +2269,14 @@ namespace NinjaTrader.NinjaScript.Indicators
             // The file name comes from the report name, so different report names keep separate
             // templates.
             System.IO.StreamWriter file = new System.IO.StreamWriter(System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), @"Documents\ABC123IndicatorTemplates\" + sReportName + " OBVIVAN_TimeScanner.csv"));
-            // Values are joined with commas and written with the current culture. A sound path
-            // containing a comma, or a decimal written with a comma, shifts every later column
-            // when the line is read back.
+            // Values are joined with commas, the percentages in the invariant culture. A sound
+            // path containing a comma shifts every later column when the line is read back.
             DataString = bUseFixedTime + "," + eCalvilioTimeToCheck + "," + nPatternTextSize + "," + nTrendStrength + "," + bDisplaySignalTime + "," + bShiftSignalTime + ","
                         + nShiftDotBackForward + "," + nAvgDotOffset + "," + eShortBrushColor + "," + eLongBrushColor + "," + eTransparentBrushColor + "," + bDisplayNonTradeColor + "," + bNoDaysShowed + "," 
                         + nTimeOffset + "," + eTimeBrushColor + "," + nHoursLookBack + "," + nNumberOfTimesAhead + "," + nColorSwitchStrength + "," + bUseStopLoss + ","
                         + nStopLossSize + "," + eSellStopLossColor + "," + eBuyStopLossColor + "," + nStopLossOpacity + "," + bUseTimeRefresh + "," + nTimeRefreshInSeconds + "," + bDisplayTimeLines + "," + bDisplayEndLine + ","
-                        + eEndLine + "," + eEndLineStyle + "," + nEndLineWidth+ "," + bDisplayFirstLine + "," + eFirstLine + "," + eFirstLineStyle + "," + nFirstLineWidth + "," + dFirstLinePercentage + "," + bDisplayMidLine + ","
-                        + eMidLine + "," + eMidLineStyle + "," + nMidLineWidth + "," + dMidLinePercentage + "," + bDisplayThirdLine + "," + eThirdLine + "," + eThirdLineStyle + "," + nThirdLineWidth + "," + dThirdLinePercentage + "," 
+                        + eEndLine + "," + eEndLineStyle + "," + nEndLineWidth+ "," + bDisplayFirstLine + "," + eFirstLine + "," + eFirstLineStyle + "," + nFirstLineWidth + "," + dFirstLinePercentage.ToString(CultureInfo.InvariantCulture) + "," + bDisplayMidLine + ","
+                        + eMidLine + "," + eMidLineStyle + "," + nMidLineWidth + "," + dMidLinePercentage.ToString(CultureInfo.InvariantCulture) + "," + bDisplayThirdLine + "," + eThirdLine + "," + eThirdLineStyle + "," + nThirdLineWidth + "," + dThirdLinePercentage.ToString(CultureInfo.InvariantCulture) + "," 
                         + bShowTrendBackground + "," + pUptrendBackgroundColor + "," + pDowntrendBackgroundColor + "," + nBackGroundOpacity + "," + bPlaySound + ","
                         + BuySoundFile + "," + SellSoundFile + "," + bDisplayCrossoverLine + "," + eCrossoverLineLong + "," + eCrossoverLineShort + "," + eCrossoverLineStyle + "," + nCrossoverLineWidth;
 
@@ -2338,19 +2338,19 @@ namespace NinjaTrader.NinjaScript.Indicators
                 eFirstLine = FindColor(columns[31]);
                 eFirstLineStyle = FindDashStyleValue(columns[32]);
                 nFirstLineWidth = int.Parse(columns[33]);
-                // double.Parse uses the current culture, the same culture the save used. A file
-                // moved between cultures can fail here.
-                dFirstLinePercentage = double.Parse(columns[34]);
+                // The percentages are written and parsed with the invariant culture, so the
+                // decimal separator never clashes with the comma delimiter.
+                dFirstLinePercentage = double.Parse(columns[34], CultureInfo.InvariantCulture);
                 bDisplayMidLine = bool.Parse( columns[35]);
                 eMidLine = FindColor(columns[36]);
                 eMidLineStyle = FindDashStyleValue(columns[37]);
                 nMidLineWidth = int.Parse(columns[38]);
-                dMidLinePercentage = double.Parse(columns[39]);
+                dMidLinePercentage = double.Parse(columns[39], CultureInfo.InvariantCulture);
                 bDisplayThirdLine = bool.Parse(columns[40]);
                 eThirdLine = FindColor(columns[41]);
                 eThirdLineStyle = FindDashStyleValue(columns[42]);
                 nThirdLineWidth = int.Parse(columns[43]);
-                dThirdLinePercentage = double.Parse(columns[44]);
+                dThirdLinePercentage = double.Parse(columns[44], CultureInfo.InvariantCulture);
                 bShowTrendBackground = bool.Parse(columns[45]);
                 pUptrendBackgroundColor = FindColor(columns[46]);
                 pDowntrendBackgroundColor = FindColor(columns[47]);
