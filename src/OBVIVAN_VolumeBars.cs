@@ -10,6 +10,7 @@ using NinjaTrader.Gui.Chart;
 using System.IO;
 using System.Windows.Media;
 using NinjaTrader.NinjaScript.DrawingTools;
+using System.Globalization;
 #endregion
 
 //This namespace holds Indicators in this folder and is required. Do not change it. 
@@ -557,7 +558,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				","	+ pVolume1Color + ","	+ nVolume2 + ","	+ pVolume2Color +
 				","	+ nVolume3	+ ","	+ pVolume3Color + ","	+ nVolume4 +
 				","	+ pVolume4Color	+ ","  + nVolume5  + "," +pVolume5Color + "," +
-				bPercentage                     + "," + dVolume11                     + "," + dVolume22 + "," + dVolume33 + "," + dVolume44 + "," + dVolume55 + "," +
+				bPercentage                     + "," + dVolume11.ToString(CultureInfo.InvariantCulture) + "," + dVolume22.ToString(CultureInfo.InvariantCulture) + "," + dVolume33.ToString(CultureInfo.InvariantCulture) + "," + dVolume44.ToString(CultureInfo.InvariantCulture) + "," + dVolume55.ToString(CultureInfo.InvariantCulture) + "," +
 				bDisplayCandleWick              + "," + pCandleWickUpColor            + "," + pCandleWickDownColor + "," + bDisplayHighVolumeAlert + "," + pVolumeAlertColor + "," +
 				nCircleOpacity                  + "," + nMarketOpenAlertActivation    + "," + bUseAlert + "," + sBuyReEntrySoundFile               + "," + dMarketOpen;
 			
@@ -595,11 +596,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 					nVolume5                    = Int32.Parse(sParams[9]);
         			pVolume5Color                    = FindColor(sParams[10]);
 					bPercentage                    = bool.Parse(sParams[11]);
-					dVolume11                    = double.Parse(sParams[12]);
-					dVolume22                    = double.Parse(sParams[13]);
-					dVolume33                    = double.Parse(sParams[14]);
-					dVolume44                    = double.Parse(sParams[15]);
-					dVolume55                    = double.Parse(sParams[16]);
+					dVolume11                    = double.Parse(sParams[12], CultureInfo.InvariantCulture);
+					dVolume22                    = double.Parse(sParams[13], CultureInfo.InvariantCulture);
+					dVolume33                    = double.Parse(sParams[14], CultureInfo.InvariantCulture);
+					dVolume44                    = double.Parse(sParams[15], CultureInfo.InvariantCulture);
+					dVolume55                    = double.Parse(sParams[16], CultureInfo.InvariantCulture);
 					bDisplayCandleWick                    = bool.Parse(sParams[17]);
         			pCandleWickUpColor                    = FindColor(sParams[18]);
         			pCandleWickDownColor                    = FindColor(sParams[19]);
