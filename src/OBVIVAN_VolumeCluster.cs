@@ -19,6 +19,7 @@ using System.Text;  // to add StringBuilder
 
 using System.IO;
 
+using System.Globalization;
 #endregion
 
 namespace NinjaTrader.NinjaScript.Indicators
@@ -513,11 +514,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 			if(recordedList.Count > 0) {
 				// The file name combines the instrument's full name and the period value. Each
-				// line has the form volume,price,timestamp, written with the current culture's
-				// number and date format.
+				// line has the form volume,price,timestamp: the price in the invariant culture,
+				// the timestamp in the current culture's date format.
 				StreamWriter sw = new StreamWriter(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"),"Documents\\FenraZo\\ "+Instrument.FullName+" "+tChartTimeFrameInMinutes+"Volume.csv"));
 				for (int x = 0; x < recordedList.Count; x++) {
-					vLine								= recordedList[x].Volume.ToString()+","+recordedList[x].Price.ToString()+","+recordedList[x].TimeStamp.ToString();
+					vLine								= recordedList[x].Volume.ToString()+","+recordedList[x].Price.ToString(CultureInfo.InvariantCulture)+","+recordedList[x].TimeStamp.ToString();
 					sw.WriteLine(vLine);							
 				}
 				sw.Close();
@@ -540,13 +541,13 @@ namespace NinjaTrader.NinjaScript.Indicators
 				recordedList.Clear();
 				nData 											= vLine.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
 				int nVolume 									= Int32.Parse(nData[0]);
-				double dPrice 									= Double.Parse(nData[1]);
+				double dPrice 									= Double.Parse(nData[1], CultureInfo.InvariantCulture);
 				DateTime dt 									= DateTime.Parse(nData[2]);
 				recordedList.Add(new ABC123VolumeInformation(nVolume, dPrice, dt));
 				while ((vLine = sr.ReadLine()) != null) {
 					nData = vLine.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
 					nVolume 									= Int32.Parse(nData[0]);
-					dPrice 										= Double.Parse(nData[1]);
+					dPrice 										= Double.Parse(nData[1], CultureInfo.InvariantCulture);
 					dt 											= DateTime.Parse(nData[2]);
 					recordedList.Add(new ABC123VolumeInformation(nVolume, dPrice, dt));
 				}
