@@ -128,7 +128,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 					// the series and instrument are ready.
 					if ( bDataLoaded )
 					{
-                    testCode2();
+                    ScanTickForBlock();
                     }
 
                 
@@ -140,7 +140,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 
 
-        public void testCode2()
+        public void ScanTickForBlock()
         {
             Volume0 = Volume[0];
             // Volume[0] is the running volume of the current bar, so the change since the previous
@@ -296,7 +296,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 
         /// <summary>
-        /// How many line tags are recycled. See the wrap-around in testCode2.
+        /// How many line tags are recycled. See the wrap-around in ScanTickForBlock.
         /// </summary>
         [Display(ResourceType = typeof(Custom.Resource), Name = "Number of Block Lines", GroupName = "Volume Blocks")]
         public int MaxMajorLines
