@@ -175,8 +175,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 			// MIN and StdDev have a full window. With the default of 20, band set 1 first plots on
 			// bar 21.
 			if (CurrentBar <= nPeriodDev1+1) return;
-            // Ties between the fast and slow EMA count as an up trend (see IsUpTrend1).
-            bool bIsUpTrend1 = IsUpTrend1(nPeriodFastMA1, nPeriodSlowMA1);
+            // Ties between the fast and slow EMA count as an up trend (see IsUpTrend).
+            bool bIsUpTrend1 = IsUpTrend(nPeriodFastMA1, nPeriodSlowMA1);
             double dStdEmaTrd1 = StdDev(EMA(TRD(nPeriodDev1), nPeriodDev1), nPeriodDev1)[0];
 
             double dMax1 = MAX(High, nPeriodDev1)[0];
@@ -226,7 +226,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // arrow signals. If a later band set has a longer period, nothing beyond it is
             // computed until that period has passed.
             if (CurrentBar <= nPeriodDev2+1) return;
-            bool bIsUpTrend2 = IsUpTrend1(nPeriodFastMA2, nPeriodSlowMA2);
+            bool bIsUpTrend2 = IsUpTrend(nPeriodFastMA2, nPeriodSlowMA2);
             double dStdEmaTrd2 = StdDev(EMA(TRD(nPeriodDev2), nPeriodDev2), nPeriodDev2)[0];
 
             double dMax2 = MAX(High, nPeriodDev2)[0];
@@ -261,7 +261,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // With the default Dev3 of 45, MajorTrend and the signals only start after bar 46,
             // although the plot from the warm-up checks above exists earlier.
             if (CurrentBar <= nPeriodDev3 + 1) return;
-            bool bIsUpTrend3 = IsUpTrend1(nPeriodFastMA3, nPeriodSlowMA3);
+            bool bIsUpTrend3 = IsUpTrend(nPeriodFastMA3, nPeriodSlowMA3);
             double dStdEmaTrd3 = StdDev(EMA(TRD(nPeriodDev3), nPeriodDev3), nPeriodDev3)[0];
 
             double dMax3 = MAX(High, nPeriodDev3)[0];
@@ -435,14 +435,14 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// Returns true when the fast EMA of Close is at or above the slow EMA. Equal values count
         /// as an up trend.
         /// </summary>
-        protected bool IsUpTrend1(int nPeriodFastMA, int nPeriodSlowMA)
+        protected bool IsUpTrend(int nPeriodFastMA, int nPeriodSlowMA)
         {
             return EMA(Close, nPeriodFastMA)[0] >= EMA(Close, nPeriodSlowMA)[0];
         }
 
         /// <summary>
         /// Returns true only on the bar where the fast/slow EMA ordering differs from the previous
-        /// bar, meaning the same test as IsUpTrend1 has flipped. It reads [1], so it needs at least
+        /// bar, meaning the same test as IsUpTrend has flipped. It reads [1], so it needs at least
         /// one earlier bar.
         /// </summary>
         protected bool isTrendChange(int nPeriodFastMA, int nPeriodSlowMA)
