@@ -189,14 +189,13 @@ namespace NinjaTrader.NinjaScript.Indicators
 					bPaintedFirstTime = false;
 				}
 				
-				double dNumberBars = dKSISpeed;
 				// Regions change only on the first tick of a bar. Without this check, intrabar
 				// updates would widen the span more than once per bar.
 				if(bShowHistogram && IsFirstTickOfBar)
 				{
 					// Above 20 is the up state (flag 2), below -20 is the down state (flag 3), and
 					// anything in between is the caution state (flag 1).
-					if(dNumberBars > 20)
+					if(dKSISpeed > 20)
 					{
 						if( CurrentBar > 2 )
 						{
@@ -222,7 +221,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 							nHistogramCount++;
 						}
 					}
-					else if(dNumberBars < -20)
+					else if(dKSISpeed < -20)
 					{
 						if( CurrentBar > 2 )
 						{
@@ -257,7 +256,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 					}
 				}
 				
-				HistogramLine[0] =  dNumberBars; 
+				HistogramLine[0] =  dKSISpeed; 
 				if( bShowHistogramLine )
 				{
 					PlotBrushes[1][0] =  pHistogramLine; 
@@ -379,10 +378,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 			{
 				// This runs on the 60-tick series only. It maps the 0..100 DoubleStochastics onto
 				// -200..200, so 75 becomes (75 - 50) * 4 = 100, and 50 becomes 0.
-				double dDoubleStoch7 = (DoubleStochastics(14)[0] - 50) * 4;
 				// The value is kept in a field so the primary series can copy it into Momentum on
 				// its own bars.
-				dDoubleStoch = dDoubleStoch7;
+				dDoubleStoch = (DoubleStochastics(14)[0] - 50) * 4;
 
 
 				Momentum[0] = dDoubleStoch;
