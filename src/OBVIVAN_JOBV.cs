@@ -34,7 +34,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         private bool bUpColor;
         private bool bStrongUp;
         private bool bAboveMacd = true;
-        private double AngleString;
+        private double dAngle;
         private double nMajorTrend;
         private bool bDevUpTrend;
         private bool bDevDownTrend;
@@ -322,15 +322,15 @@ namespace NinjaTrader.NinjaScript.Indicators
                 // The slope is the change in OBV-EMA units divided by TickSize, taken over a fixed
                 // run of 10 (see GetAngle). Because the value is not divided by price, the angle
                 // depends on the volume scale.
-                AngleString = GetAngle(nMajorTrend, MajorTrend[1], TickSize);
+                dAngle = GetAngle(nMajorTrend, MajorTrend[1], TickSize);
                 // These checks run in rising order and each later match overwrites the brush, so
                 // the last band the angle falls in wins. For example, an angle of 30 with a
                 // TrendStrength of 50 gets the mid colour.
-                if (AngleString > 0) PlotBrushes[0][0] = pFallingTrendColor;
-                if (AngleString > 10) PlotBrushes[0][0] = pMidTrendColor;
+                if (dAngle > 0) PlotBrushes[0][0] = pFallingTrendColor;
+                if (dAngle > 10) PlotBrushes[0][0] = pMidTrendColor;
                 // TrendStrength is clamped to at least 20, so this band always lies above the
                 // 10-degree mid band.
-                if (AngleString > nTrendStrength)
+                if (dAngle > nTrendStrength)
                 {
                     PlotBrushes[0][0] = pRisingTrendlColor;
                     if (!bStrongUp)
@@ -342,9 +342,9 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
                 // Negative angles mirror the positive bands. An angle of exactly 0 sets no brush
                 // here, so the plot keeps its default brush for that bar.
-                if (AngleString < 0) PlotBrushes[0][0] = pFallingDownTrendColor;
-                if (AngleString < -10) PlotBrushes[0][0] = pMidDownTrendColor;
-                if (AngleString < -nTrendStrength)
+                if (dAngle < 0) PlotBrushes[0][0] = pFallingDownTrendColor;
+                if (dAngle < -10) PlotBrushes[0][0] = pMidDownTrendColor;
+                if (dAngle < -nTrendStrength)
                 {
                     PlotBrushes[0][0] = pRisingDownTrendlColor;
                     if (bStrongUp)
@@ -382,7 +382,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // An up signal needs all of these at once: MACD above zero, both StochRSI readings
             // above 0.5 with the 50-period above the 200-period, a rising OBV-EMA, all three
             // warning lines rising, and an angle steeper than TrendStrength.
-            if (bAboveMacd && !bArrowUpDrawn && dStoch50 > 0.5 && dStoch200 > 0.5 && dStoch50 > dStoch200 && bUpColor && bDevUpTrend && AngleString > nTrendStrength)
+            if (bAboveMacd && !bArrowUpDrawn && dStoch50 > 0.5 && dStoch200 > 0.5 && dStoch50 > dStoch200 && bUpColor && bDevUpTrend && dAngle > nTrendStrength)
             {
                 if (bDisplayVerticalLine)
                 {
@@ -409,7 +409,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             // This is the mirror of the up condition. It is checked after the up block, but both
             // cannot fire on the same bar because the MACD sign and the StochRSI tests exclude
             // each other.
-            if (bBelowMacd && !bArrowDownDrawn && dStoch50 < 0.5 && dStoch200 < 0.5 && dStoch50 < dStoch200 && bDownColor && bDevDownTrend && AngleString < -nTrendStrength)
+            if (bBelowMacd && !bArrowDownDrawn && dStoch50 < 0.5 && dStoch200 < 0.5 && dStoch50 < dStoch200 && bDownColor && bDevDownTrend && dAngle < -nTrendStrength)
             {
                 if (bDisplayVerticalLine)
                 {
