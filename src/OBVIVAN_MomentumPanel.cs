@@ -964,7 +964,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
                 StreamReader inFile = new StreamReader(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MomentumPanel.csv"));
                 string sStringRead;
-                string[] aMethodSignature;
+                string[] aFields;
 
 
 
@@ -972,87 +972,87 @@ namespace NinjaTrader.NinjaScript.Indicators
 
                 // RemoveEmptyEntries drops empty fields. An empty sound path, or a comma inside
                 // any path, shifts every later index and makes parsing fail or misassign values.
-                aMethodSignature = sStringRead.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                aFields = sStringRead.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
 
-                bShowCrossoverLine = bool.Parse(aMethodSignature[0]);
-                eCrossoverLineStyle = FindDashStyleValue(aMethodSignature[1]);
+                bShowCrossoverLine = bool.Parse(aFields[0]);
+                eCrossoverLineStyle = FindDashStyleValue(aFields[1]);
 
-                nCrossoverLineWidth = int.Parse(aMethodSignature[2]);
-                eShortBrushColor = FindColor(aMethodSignature[3]);
-                eLongBrushColor = FindColor(aMethodSignature[4]);
-                eTransparentBrushColor = FindColor(aMethodSignature[5]);
-                nBackgroundOpacity = int.Parse(aMethodSignature[6]);
-                bDisplayNonTradeColor = bool.Parse(aMethodSignature[7]);
+                nCrossoverLineWidth = int.Parse(aFields[2]);
+                eShortBrushColor = FindColor(aFields[3]);
+                eLongBrushColor = FindColor(aFields[4]);
+                eTransparentBrushColor = FindColor(aFields[5]);
+                nBackgroundOpacity = int.Parse(aFields[6]);
+                bDisplayNonTradeColor = bool.Parse(aFields[7]);
 
-                bDislpayBackground = bool.Parse(aMethodSignature[8]);
+                bDislpayBackground = bool.Parse(aFields[8]);
 
-                nEntryExitLineWidth = int.Parse(aMethodSignature[9]);
-                nMainLineWIdth = int.Parse(aMethodSignature[10]);
-                nEntryExitRegionOpacity = int.Parse(aMethodSignature[11]);
-                pEntryExitUpColor = FindColor(aMethodSignature[12]);
-                pEntryExitDownColor = FindColor(aMethodSignature[13]);// Sound
-                bUseSounds = bool.Parse(aMethodSignature[14]);
-                BuySoundFile = aMethodSignature[15];
-                SellSoundFile = aMethodSignature[16];// Target
-
-
+                nEntryExitLineWidth = int.Parse(aFields[9]);
+                nMainLineWIdth = int.Parse(aFields[10]);
+                nEntryExitRegionOpacity = int.Parse(aFields[11]);
+                pEntryExitUpColor = FindColor(aFields[12]);
+                pEntryExitDownColor = FindColor(aFields[13]);// Sound
+                bUseSounds = bool.Parse(aFields[14]);
+                BuySoundFile = aFields[15];
+                SellSoundFile = aFields[16];// Target
 
 
 
-                bDispalyTargets = bool.Parse(aMethodSignature[17]);
-                bDispalyHistoricalTargets = bool.Parse(aMethodSignature[18]);
-                bDisplayPotentialTicks = bool.Parse(aMethodSignature[19]);//Target 1
-                bUseTarget1 = bool.Parse(aMethodSignature[20]);
+
+
+                bDispalyTargets = bool.Parse(aFields[17]);
+                bDispalyHistoricalTargets = bool.Parse(aFields[18]);
+                bDisplayPotentialTicks = bool.Parse(aFields[19]);//Target 1
+                bUseTarget1 = bool.Parse(aFields[20]);
                 // Doubles are written and parsed with the invariant culture, so the decimal
                 // separator never clashes with the comma delimiter.
-                nTarget1ATR = double.Parse(aMethodSignature[21], CultureInfo.InvariantCulture);
-                eTarget1Color = FindColor(aMethodSignature[22]);
-                eTarget1LineStyle = FindDashStyleValue(aMethodSignature[23]);
-                nTarget1LineWidth = int.Parse(aMethodSignature[24]);// Target 2
-                bUseTarget2 = bool.Parse(aMethodSignature[25]);
-                nTarget2ATR = double.Parse(aMethodSignature[26], CultureInfo.InvariantCulture);
-                eTarget2Color = FindColor(aMethodSignature[27]);
-                eTarget2LineStyle = FindDashStyleValue(aMethodSignature[28]);
-                nTarget2LineWidth = int.Parse(aMethodSignature[29]);// Target 3
+                nTarget1ATR = double.Parse(aFields[21], CultureInfo.InvariantCulture);
+                eTarget1Color = FindColor(aFields[22]);
+                eTarget1LineStyle = FindDashStyleValue(aFields[23]);
+                nTarget1LineWidth = int.Parse(aFields[24]);// Target 2
+                bUseTarget2 = bool.Parse(aFields[25]);
+                nTarget2ATR = double.Parse(aFields[26], CultureInfo.InvariantCulture);
+                eTarget2Color = FindColor(aFields[27]);
+                eTarget2LineStyle = FindDashStyleValue(aFields[28]);
+                nTarget2LineWidth = int.Parse(aFields[29]);// Target 3
 
-                bUseTarget3 = bool.Parse(aMethodSignature[30]);
-                nTarget3ATR = double.Parse(aMethodSignature[31], CultureInfo.InvariantCulture);
-                eTarget3Color = FindColor(aMethodSignature[32]);
-                eTarget3LineStyle = FindDashStyleValue(aMethodSignature[33]);
-                nTarget3LineWidth = int.Parse(aMethodSignature[34]);// Target 4
-                bUseTarget4 = bool.Parse(aMethodSignature[35]);
-                nTarget4ATR = double.Parse(aMethodSignature[36], CultureInfo.InvariantCulture);
-                eTarget4Color = FindColor(aMethodSignature[37]);
-                eTarget4LineStyle = FindDashStyleValue(aMethodSignature[38]);
-                nTarget4LineWidth = int.Parse(aMethodSignature[39]);// Target 5
-                bUseTarget5 = bool.Parse(aMethodSignature[40]);
-                nTarget5ATR = double.Parse(aMethodSignature[41], CultureInfo.InvariantCulture);
-                eTarget5Color = FindColor(aMethodSignature[42]);
-                eTarget5LineStyle = FindDashStyleValue(aMethodSignature[43]);
-                nTarget5LineWidth = int.Parse(aMethodSignature[44]);// Target 6
+                bUseTarget3 = bool.Parse(aFields[30]);
+                nTarget3ATR = double.Parse(aFields[31], CultureInfo.InvariantCulture);
+                eTarget3Color = FindColor(aFields[32]);
+                eTarget3LineStyle = FindDashStyleValue(aFields[33]);
+                nTarget3LineWidth = int.Parse(aFields[34]);// Target 4
+                bUseTarget4 = bool.Parse(aFields[35]);
+                nTarget4ATR = double.Parse(aFields[36], CultureInfo.InvariantCulture);
+                eTarget4Color = FindColor(aFields[37]);
+                eTarget4LineStyle = FindDashStyleValue(aFields[38]);
+                nTarget4LineWidth = int.Parse(aFields[39]);// Target 5
+                bUseTarget5 = bool.Parse(aFields[40]);
+                nTarget5ATR = double.Parse(aFields[41], CultureInfo.InvariantCulture);
+                eTarget5Color = FindColor(aFields[42]);
+                eTarget5LineStyle = FindDashStyleValue(aFields[43]);
+                nTarget5LineWidth = int.Parse(aFields[44]);// Target 6
 
-                bUseTarget6 = bool.Parse(aMethodSignature[45]);
-                nTarget6ATR = double.Parse(aMethodSignature[46], CultureInfo.InvariantCulture);
-                eTarget6Color = FindColor(aMethodSignature[47]);
-                eTarget6LineStyle = FindDashStyleValue(aMethodSignature[48]);
-                nTarget6LineWidth = int.Parse(aMethodSignature[49]);// Target 7 / Stop
+                bUseTarget6 = bool.Parse(aFields[45]);
+                nTarget6ATR = double.Parse(aFields[46], CultureInfo.InvariantCulture);
+                eTarget6Color = FindColor(aFields[47]);
+                eTarget6LineStyle = FindDashStyleValue(aFields[48]);
+                nTarget6LineWidth = int.Parse(aFields[49]);// Target 7 / Stop
 
-                bUseTarget7 = bool.Parse(aMethodSignature[50]);
-                nTarget7ATR = double.Parse(aMethodSignature[51], CultureInfo.InvariantCulture);
-                eTarget7Color = FindColor(aMethodSignature[52]);
-                eTarget7LineStyle = FindDashStyleValue(aMethodSignature[53]);
-                nTarget7LineWidth = int.Parse(aMethodSignature[54]);//Close
+                bUseTarget7 = bool.Parse(aFields[50]);
+                nTarget7ATR = double.Parse(aFields[51], CultureInfo.InvariantCulture);
+                eTarget7Color = FindColor(aFields[52]);
+                eTarget7LineStyle = FindDashStyleValue(aFields[53]);
+                nTarget7LineWidth = int.Parse(aFields[54]);//Close
 
-                bUseClose = bool.Parse(aMethodSignature[55]);
-                eClosePriceColor = FindColor(aMethodSignature[56]);
-                eClosePriceLineStyle = FindDashStyleValue(aMethodSignature[57]);
-                nClosePriceLineWidth = int.Parse(aMethodSignature[58]);// Suggested
+                bUseClose = bool.Parse(aFields[55]);
+                eClosePriceColor = FindColor(aFields[56]);
+                eClosePriceLineStyle = FindDashStyleValue(aFields[57]);
+                nClosePriceLineWidth = int.Parse(aFields[58]);// Suggested
 
-                bUseSuggestedLimitOrder = bool.Parse(aMethodSignature[59]);
-                eSuggestedLimitOrderColor = FindColor(aMethodSignature[60]);
-                eSuggestedLimitOrderLineStyle = FindDashStyleValue(aMethodSignature[61]);
-                nSuggestedLimitOrderLineWidth = int.Parse(aMethodSignature[62]);
+                bUseSuggestedLimitOrder = bool.Parse(aFields[59]);
+                eSuggestedLimitOrderColor = FindColor(aFields[60]);
+                eSuggestedLimitOrderLineStyle = FindDashStyleValue(aFields[61]);
+                nSuggestedLimitOrderLineWidth = int.Parse(aFields[62]);
                 inFile.Close();
 
                 return true;
