@@ -146,7 +146,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     tChartTimeFrameInMinutes = 1440 * 7;
                 else if (Bars.BarsPeriod.BarsPeriodType == BarsPeriodType.Minute)
                     if (bUseChartTimeFrame)
-                        tChartTimeFrameInMinutes = (int)BarsPeriod.Value;
+                        tChartTimeFrameInMinutes = BarsPeriod.Value;
                     else
                         tChartTimeFrameInMinutes = nBaseLineTime;
                 // Order of AddDataSeries sets BarsInProgress: 1 is this period and 2 is five times

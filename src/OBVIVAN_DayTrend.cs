@@ -2125,7 +2125,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             get
             {
                 Update();
-                return (int)iSignal;
+                return iSignal;
             }
         }
 

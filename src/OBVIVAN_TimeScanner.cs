@@ -143,7 +143,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                         // BarsPeriod.Value is read as minutes without checking BarsPeriodType. A
                         // non-minute chart gets mapped only when its value happens to equal one of
                         // the listed numbers.
-                        tChartTimeFrameInMinutes = (int)BarsPeriod.Value;
+                        tChartTimeFrameInMinutes = BarsPeriod.Value;
 
                         if (tChartTimeFrameInMinutes == 1)
                             nBarsInProgress = 1;
@@ -644,11 +644,11 @@ namespace NinjaTrader.NinjaScript.Indicators
                     DateTime tempTime = DateTime.FromOADate(tIterAverage);
                     // Rebuilding the DateTime from year through minute drops the seconds and
                     // fractions that averaging OADate values leaves behind.
-                    DateTime tRoundingTime = new DateTime((int)tempTime.Year, (int)tempTime.Month, (int)tempTime.Day, (int)tempTime.Hour, (int)tempTime.Minute, 0);
+                    DateTime tRoundingTime = new DateTime(tempTime.Year, tempTime.Month, tempTime.Day, tempTime.Hour, tempTime.Minute, 0);
 
 
                     // drop seconds and round 
-                    ntempNum = (int)tRoundingTime.Minute;
+                    ntempNum = tRoundingTime.Minute;
                     // The minutes are taken off here and added back below, rounded down to a whole
                     // bar of the chosen timeframe. For example, an average of 10:47 on the
                     // 5-minute series gives floor(47 / 5) = 9, and 9 × 5 = 45, so the signal lands
@@ -656,7 +656,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     tRoundingTime = tRoundingTime.AddMinutes(-1 * (ntempNum));
 
                     nNumber = (int)Math.Floor((float)ntempNum / (float)tChartTimeFrameInMinutes);
-                    nNumber = (int)(nNumber * tChartTimeFrameInMinutes);
+                    nNumber = nNumber * tChartTimeFrameInMinutes;
                     tRoundingTime = tRoundingTime.AddMinutes(nNumber);
 
 
