@@ -244,35 +244,35 @@ namespace NinjaTrader.NinjaScript.Indicators
             if (System.IO.File.Exists(path1))
             {
                 char[] delimiter = new char[] { ',' };
-                string ReadLine;
+                string sLine;
                 string[] split;
                 int barNumber;
                 string volumeType;
                 DateTime tTime;
-                double Volume;
+                double dVolume;
                 var reader = new System.IO.StreamReader(System.IO.Path.Combine(System.Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\RMTradeFiles\\ " + Instrument.FullName + " " + tChartTimeFrameInMinutes + "Volume.csv"));
 
                 // The first line is parsed exactly like the rest, so the file has no header row.
                 // An empty file gives a null line, and Split throws.
-                ReadLine = reader.ReadLine();
+                sLine = reader.ReadLine();
                 recordedList.Clear();
                 // Each row needs at least four fields: bar number, volume type, time, volume. The
                 // numbers and times are parsed with the current culture.
-                split = ReadLine.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
+                split = sLine.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
                 barNumber = int.Parse(split[0]);
                 volumeType = split[1];
                 tTime = DateTime.Parse(split[2]);
-                Volume = double.Parse(split[3]);
+                dVolume = double.Parse(split[3]);
 
-                recordedList.Add(new ABC123SBlockInformation(barNumber, volumeType, tTime, Volume));
-                while ((ReadLine = reader.ReadLine()) != null)
+                recordedList.Add(new ABC123SBlockInformation(barNumber, volumeType, tTime, dVolume));
+                while ((sLine = reader.ReadLine()) != null)
                 {
-                    split = ReadLine.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
+                    split = sLine.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
                     barNumber = int.Parse(split[0]);
                     volumeType = split[1];
                     tTime = DateTime.Parse(split[2]);
-                    Volume = double.Parse(split[3]);
-                    recordedList.Add(new ABC123SBlockInformation(barNumber, volumeType, tTime, Volume));
+                    dVolume = double.Parse(split[3]);
+                    recordedList.Add(new ABC123SBlockInformation(barNumber, volumeType, tTime, dVolume));
                 }
                 reader.Close();
             }
@@ -423,11 +423,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 
             // CreateDirectory is only reached when the folder is missing, so the StreamWriter
             // below always has a folder to write into.
-            string c = System.IO.Path.Combine(System.Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates");
+            string sTemplateFolder = System.IO.Path.Combine(System.Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates");
 
-            if (!System.IO.Directory.Exists(c))
+            if (!System.IO.Directory.Exists(sTemplateFolder))
             {
-                System.IO.Directory.CreateDirectory(c);
+                System.IO.Directory.CreateDirectory(sTemplateFolder);
             }
 
             string header = "";
@@ -514,30 +514,30 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// </summary>
         public NinjaTrader.Gui.DashStyleHelper FindDashStyleValue(string sEnumType)
         {
-            NinjaTrader.Gui.DashStyleHelper testEnum = NinjaTrader.Gui.DashStyleHelper.Solid;
+            NinjaTrader.Gui.DashStyleHelper eDashStyle = NinjaTrader.Gui.DashStyleHelper.Solid;
             if (sEnumType == "Solid")
             {
-                testEnum = NinjaTrader.Gui.DashStyleHelper.Solid;
+                eDashStyle = NinjaTrader.Gui.DashStyleHelper.Solid;
             }
             if (sEnumType == "Dash")
             {
-                testEnum = NinjaTrader.Gui.DashStyleHelper.Dash;
+                eDashStyle = NinjaTrader.Gui.DashStyleHelper.Dash;
             }
             if (sEnumType == "DashDotDot")
             {
-                testEnum = NinjaTrader.Gui.DashStyleHelper.DashDotDot;
+                eDashStyle = NinjaTrader.Gui.DashStyleHelper.DashDotDot;
             }
             if (sEnumType == "Dot")
             {
-                testEnum = NinjaTrader.Gui.DashStyleHelper.Dot;
+                eDashStyle = NinjaTrader.Gui.DashStyleHelper.Dot;
             }
             if (sEnumType == "DashDot")
             {
-                testEnum = NinjaTrader.Gui.DashStyleHelper.DashDot;
+                eDashStyle = NinjaTrader.Gui.DashStyleHelper.DashDot;
             }
 
 
-            return testEnum;
+            return eDashStyle;
         }
 
         /// <summary>
@@ -545,59 +545,59 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// </summary>
         public PlotStyle FindPlotStyleValue(string sEnumType)
         {
-            PlotStyle testEnum = PlotStyle.Line;
+            PlotStyle ePlotStyle = PlotStyle.Line;
             if (sEnumType == "Line")
             {
-                testEnum = PlotStyle.Line;
+                ePlotStyle = PlotStyle.Line;
             }
             if (sEnumType == "Bar")
             {
-                testEnum = PlotStyle.Bar;
+                ePlotStyle = PlotStyle.Bar;
             }
             if (sEnumType == "Block")
             {
-                testEnum = PlotStyle.Block;
+                ePlotStyle = PlotStyle.Block;
             }
             if (sEnumType == "Cross")
             {
-                testEnum = PlotStyle.Cross;
+                ePlotStyle = PlotStyle.Cross;
             }
             if (sEnumType == "Dot")
             {
-                testEnum = PlotStyle.Dot;
+                ePlotStyle = PlotStyle.Dot;
             }
             if (sEnumType == "Hash")
             {
-                testEnum = PlotStyle.Hash;
+                ePlotStyle = PlotStyle.Hash;
             }
             if (sEnumType == "HLine")
             {
-                testEnum = PlotStyle.HLine;
+                ePlotStyle = PlotStyle.HLine;
             }
             if (sEnumType == "Square")
             {
-                testEnum = PlotStyle.Square;
+                ePlotStyle = PlotStyle.Square;
             }
             if (sEnumType == "TriangleDown")
             {
-                testEnum = PlotStyle.TriangleDown;
+                ePlotStyle = PlotStyle.TriangleDown;
             }
             if (sEnumType == "TriangleLeft")
             {
-                testEnum = PlotStyle.TriangleLeft;
+                ePlotStyle = PlotStyle.TriangleLeft;
             }
             if (sEnumType == "TriangleRight")
             {
-                testEnum = PlotStyle.TriangleRight;
+                ePlotStyle = PlotStyle.TriangleRight;
             }
             if (sEnumType == "TriangleUp")
             {
-                testEnum = PlotStyle.TriangleUp;
+                ePlotStyle = PlotStyle.TriangleUp;
             }
 
 
 
-            return testEnum;
+            return ePlotStyle;
         }
 
 
