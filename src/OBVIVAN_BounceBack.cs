@@ -350,8 +350,8 @@ namespace NinjaTrader.NinjaScript.Indicators
             // exists.
             if (File.Exists(System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_BounceBack.csv")) == true)
             {
-                StreamReader ExportFileName = new StreamReader(System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_BounceBack.csv"));
-                string sMyLine = ExportFileName.ReadLine();
+                StreamReader reader = new StreamReader(System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_BounceBack.csv"));
+                string sMyLine = reader.ReadLine();
                 // Empty fields are dropped, so the line must hold all seven values or the indexing
                 // below throws.
                 parts = sMyLine.Split(separators, StringSplitOptions.RemoveEmptyEntries);
@@ -364,7 +364,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 dRetraceValue = double.Parse(parts[4], CultureInfo.InvariantCulture);
                 pRetraceUpTrendColor = FindColor(parts[5]);
                 pRetraceDownTrendColor = FindColor(parts[6]);
-                ExportFileName.Close();
+                reader.Close();
                 return true;
             }
             else { return false; }
