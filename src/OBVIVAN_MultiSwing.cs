@@ -284,15 +284,15 @@ namespace NinjaTrader.NinjaScript.Indicators
 		{
 			// Templates live in a fixed folder under the user's Documents. readParameters builds
 			// the same path, so both must change together.
-			string appData = Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"),
+			string sTemplateFolder = Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"),
                                                      "Documents\\ABC123IndicatorTemplates");
-			if (!Directory.Exists(appData))
-                  Directory.CreateDirectory(appData);
+			if (!Directory.Exists(sTemplateFolder))
+                  Directory.CreateDirectory(sTemplateFolder);
 		
 			string sSaveParameters					= "";
 			// The file name comes from sReportName. StreamWriter opened on a path replaces an
 			// existing file, so saving again under the same report name overwrites it.
-			StreamWriter FilePath					= new StreamWriter( Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MultiSwing.csv"));
+			StreamWriter writer					= new StreamWriter( Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MultiSwing.csv"));
 
 			// The field order here must match the indexes read in readParameters. Brushes are
 			// written through ToString, which for a SolidColorBrush gives #AARRGGBB text that
@@ -311,8 +311,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				  + nMaxTimeLines       + "," 
 				  + nRecordsBack;
 
-			FilePath.WriteLine(sSaveParameters);
-			FilePath.Close();	
+			writer.WriteLine(sSaveParameters);
+			writer.Close();	
 		}
 
 		/// <summary>
@@ -325,15 +325,15 @@ namespace NinjaTrader.NinjaScript.Indicators
 				
 			if (File.Exists(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MultiSwing.csv")))
 			{			
-				StreamReader FilePath = new StreamReader(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MultiSwing.csv"));
+				StreamReader reader = new StreamReader(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " OBVIVAN_MultiSwing.csv"));
 
 				//Read_Parameters										
-				string strTicks = FilePath.ReadLine();
+				string sLine = reader.ReadLine();
 							
 				// RemoveEmptyEntries drops empty fields, so a line with fewer than nine values
 				// throws IndexOutOfRangeException below. An empty file gives a null line, and a
 				// non-number in an integer slot makes Int32.Parse throw.
-				values = strTicks.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);					
+				values = sLine.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);					
 				
 				eBrushColor	= FindColor(values[0]);
 				// Fields are assigned directly, bypassing the property setters, so loaded integers
@@ -349,7 +349,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				nMaxTimeLines			= Int32.Parse(values[7]);
 				nRecordsBack			= Int32.Parse(values[8]);
 							
-				FilePath.Close();
+				reader.Close();
 				return true;
 			}
 			// Returns false and changes nothing when the file does not exist.
