@@ -1227,11 +1227,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 			if(File.Exists(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), @"Documents\ABC123IndicatorTemplates\" + sReportName + " "+ "OBVIVAN_SuperTrend.csv")))
 			{
 				//Read Proper File
-				StreamReader SentrySignalOrders =
+				StreamReader reader =
 				new StreamReader(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), @"Documents\ABC123IndicatorTemplates\" + sReportName + " "+ "OBVIVAN_SuperTrend.csv"));
 		
 		  
-		        string inputReadLine = SentrySignalOrders.ReadLine();
+		        string inputReadLine = reader.ReadLine();
 		      
 				//Parse/Tokenize Incomding Data between separators 		 
 				char[] cSeparater =new char[]{','};
@@ -1270,7 +1270,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			CrossoverDownFile = sLogInformation[25];
 			bDisplayTrendLine = bool.Parse(sLogInformation[26]);
 			
-				SentrySignalOrders.Close();
+				reader.Close();
 				
 			return true;
 			
