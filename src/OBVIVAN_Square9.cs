@@ -233,14 +233,9 @@ namespace NinjaTrader.NinjaScript.Indicators
         {
             double dMarketOpenNum = 0;
             double dMarketCloseNum = 0;
-            DateTime dtTemp;
-            DateTime now7 = DateTime.Now;
-            dtTemp = new DateTime(now7.Year, DateTime.Now.Month, DateTime.Now.Day, dMarketOpen.Hour, dMarketOpen.Minute, dMarketOpen.Second);
-            dMarketOpen = dtTemp;
+            dMarketOpen = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, dMarketOpen.Hour, dMarketOpen.Minute, dMarketOpen.Second);
             dMarketOpenNum = dMarketOpen.ToOADate();
-            DateTime now8 = DateTime.Now;
-            dtTemp = new DateTime(now8.Year, DateTime.Now.Month, DateTime.Now.Day, dMarketClose.Hour, dMarketClose.Minute, dMarketClose.Second);
-            dMarketClose = dtTemp;
+            dMarketClose = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, dMarketClose.Hour, dMarketClose.Minute, dMarketClose.Second);
             dMarketCloseNum = dMarketClose.ToOADate();
             if (dMarketOpenNum > dMarketCloseNum)
             {
@@ -768,8 +763,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             string fileName = Path.Combine(fileName0, @"Documents\ABC123IndicatorTemplates\" + sReportName + " " + "OBVIVAN_Square9" + ".csv");
             if (File.Exists(fileName))
             {
-                string fileName2 = Path.Combine(fileName0, @"Documents\ABC123IndicatorTemplates\" + sReportName + " " + "OBVIVAN_Square9" + ".csv");
-                StreamReader objSR = new StreamReader(fileName2);
+                StreamReader objSR = new StreamReader(fileName);
                 string strText = objSR.ReadLine();
                 // RemoveEmptyEntries drops empty fields, so a blank field shifts every later field
                 // one position to the left.
