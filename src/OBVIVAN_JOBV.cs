@@ -461,9 +461,8 @@ namespace NinjaTrader.NinjaScript.Indicators
         {
             int nX2minusX1 = 10;
             // If TickSize were 0, this would produce infinity and the angle would become ±90.
-            double temp = (dY0 - dY1) / dTickSize;
-            double result = (Math.Atan2(temp, nX2minusX1) * 57.29577951308232);
-            return result;
+            double dRiseTicks = (dY0 - dY1) / dTickSize;
+            return Math.Atan2(dRiseTicks, nX2minusX1) * 57.29577951308232;
         }
         #region Properties
 		[Display(ResourceType = typeof(Custom.Resource), Name = "Display Vertical Line", GroupName = "Trend Line", Order = -2)]

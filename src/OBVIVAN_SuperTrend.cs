@@ -687,8 +687,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		    const int length = 10;
 		// tangent = ( Y0 - Y1 ) / number of ticks in range, arctangent * 180 / pi = angle   
 			 double rise = (dY0 - dY1) / dTickSize;
-		    double angle = Math.Atan2(rise,length) * (180 / Math.PI);
-		    return angle;
+		    return Math.Atan2(rise,length) * (180 / Math.PI);
 		}		
 		
 		
