@@ -288,10 +288,6 @@ namespace NinjaTrader.NinjaScript.Indicators
 			double swingHigh = 0;
 			double swingLowp = 0;
 			double swingHighp = 0;
-            int hits1 = 0;
-			int hits2 = 0;
-			int hits3 = 0;
-			int hits4 = 0;
             // Local copy so that every Swing lookup below uses the same strength.
             int nTrendStrength1 = nTrendStrength;
             int index = 0;
@@ -366,10 +362,6 @@ namespace NinjaTrader.NinjaScript.Indicators
 				swingHigh = Swing(nTrendStrength1).SwingHigh[nTrendStrength1];
 				swingLowp = Swing(nTrendStrength1).SwingLow[nTrendStrength1+1];
 				swingHighp = Swing(nTrendStrength1).SwingHigh[nTrendStrength1+1];
-				hits1 = daysBackSearch1;
-				hits2 = daysBackSearch2;
-				hits3 = daysBackSearch3;
-				hits4 = daysBackSearch4;
 				// The Swing lookups use nTrendStrength + 1 bars back. This check keeps the
 				// recorded time, Time[nTrendStrength], within the series.
 				if (CurrentBar > nTrendStrength1)
@@ -380,24 +372,24 @@ namespace NinjaTrader.NinjaScript.Indicators
 						// is weighted by how many searches are enabled. With the defaults 7, 14,
 						// 0, 0 every swing is added twice. A price that is a swing on 3 series
 						// therefore reaches a count of 6.
-						if (hits1 != 0)
+						if (daysBackSearch1 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(-1,Time[nTrendStrength1],swingHigh));
-						if (hits2 != 0)
+						if (daysBackSearch2 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(-1,Time[nTrendStrength1],swingHigh));
-						if (hits3 != 0)
+						if (daysBackSearch3 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(-1,Time[nTrendStrength1],swingHigh));
-						if (hits4 != 0)
+						if (daysBackSearch4 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(-1,Time[nTrendStrength1],swingHigh));
 					}
 					if (swingLow != swingLowp)
 					{
-						if (hits1 != 0)
+						if (daysBackSearch1 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(1,Time[nTrendStrength1],swingLow));
-						if (hits2 != 0)
+						if (daysBackSearch2 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(1,Time[nTrendStrength1],swingLow));
-						if (hits3 != 0)
+						if (daysBackSearch3 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(1,Time[nTrendStrength1],swingLow));
-						if (hits4 != 0)
+						if (daysBackSearch4 != 0)
 							MASTERLIST[index].Add(new SwingPivotPoint(1,Time[nTrendStrength1],swingLow));
 					}
 
