@@ -236,10 +236,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 			else
 			{
 				
+				double dTypicalVolume	= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3);
 				iCumVolume			+= VOL()[0] - dBarVolume;
-				iCumTypicalVolume	+= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3) - dBarTypicalVolume;
+				iCumTypicalVolume	+= dTypicalVolume - dBarTypicalVolume;
 				dBarVolume			= VOL()[0];
-				dBarTypicalVolume	= VOL()[0] * ((High[0] + Low[0] + Close[0]) / 3);
+				dBarTypicalVolume	= dTypicalVolume;
 				VWAP[0]				= iCumTypicalVolume / iCumVolume;
 				
 				if (CurrentBar > 1)
