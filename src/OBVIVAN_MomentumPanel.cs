@@ -191,6 +191,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 
                 BuySoundFile = Globals.InstallDir + @"\sounds\" + @"ABC123Tradersounds\" + "Momentum Up Transiton.wav";
                 SellSoundFile = Globals.InstallDir + @"\sounds\" + @"ABC123Tradersounds\" + "Momentum Down Transiton.wav";
+                // The report keeps the trades of these hours (Use Selected Times is on).
+                dMarketOpen = new DateTime(2017, 1, 1, 9, 30, 0);
+                dMarketClose = new DateTime(2017, 1, 1, 16, 0, 0);
 
             }
             else if (State == State.Configure)

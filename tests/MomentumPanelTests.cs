@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
@@ -67,6 +68,22 @@ namespace OBVIVAN.Tests
 				Chart.Run(panel, bars);
 				Assert.Equal(show, panel.DrawObjects.Any(d => d is Region && d.Tag.StartsWith("TradeLine1")));
 			}
+		}
+
+		[Fact]
+		public void The_report_holds_the_trades_of_the_default_market_hours()
+		{
+			var dir = Chart.UserProfile();
+			// 14:31 to 17:50 on a Monday, crossing often: trades in and after the hours 09:30 to 16:00.
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 14, 31, 0), 200, i => 100 + 3 * Math.Sin(i / 6.0));
+			Chart.Run(new OBVIVAN_MomentumPanel { WriteReport = true, ReportName = "Hours" }, bars);
+			Chart.Run(new OBVIVAN_MomentumPanel { WriteReport = true, ReportName = "All", UseSelectedTime = false }, bars);
+			string[] Rows(string name) => File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, @"Documents\ABC123STATISTICS"), name + " *").Single()).Skip(1).ToArray();
+			var all = Rows("All");
+			int Hour(string row) => int.Parse(row.Split(',')[1].Split(':')[0]);
+			Assert.Contains(all, r => Hour(r) < 16);
+			Assert.Contains(all, r => Hour(r) >= 16);
+			Assert.Equal(all.Where(r => Hour(r) >= 9 && Hour(r) < 16), Rows("Hours"));
 		}
 	}
 }
