@@ -374,11 +374,10 @@ namespace NinjaTrader.NinjaScript.Indicators
             // A rising EMA of the primary series marks an uptrend. The BarsInProgress == 0 check
             // keeps the eight secondary series from repainting the background or replaying sounds.
             // CurrentBars[0] > 1 makes sure EMA[1] exists.
-            if (EMA(nColorSwitchStrength)[0] > EMA(nColorSwitchStrength)[1] && BarsInProgress==0 && CurrentBars[0] >1)
+            if (BarsInProgress==0 && CurrentBars[0] >1 && EMA(nColorSwitchStrength)[0] > EMA(nColorSwitchStrength)[1])
             {
-                // nSoundNumber is set to 1 by both the buy and sell branches and is never reset in
-                // this class. Together with the flag check, this means at most one trend sound
-                // plays per indicator instance.
+                // nSoundNumber is 1 after the buy sound and 2 after the sell sound, so each sound
+                // plays once, when the trend turns.
                 if (nSoundNumber != 1 && bPlaySound)
                 {
                     base.PlaySound(BuySoundFile);
@@ -402,12 +401,12 @@ namespace NinjaTrader.NinjaScript.Indicators
                 
             // This mirrors the uptrend branch. When the EMA is flat (equal to the previous value),
             // neither branch runs, and the background and sound state stay as they were.
-            if (EMA(nColorSwitchStrength)[0] < EMA(nColorSwitchStrength)[1] && BarsInProgress==0 && CurrentBars[0] >1)
+            if (BarsInProgress==0 && CurrentBars[0] >1 && EMA(nColorSwitchStrength)[0] < EMA(nColorSwitchStrength)[1])
             {
-                if (nSoundNumber != 1 && bPlaySound)
+                if (nSoundNumber != 2 && bPlaySound)
                 {
                     base.PlaySound(SellSoundFile);
-                    nSoundNumber = 1;
+                    nSoundNumber = 2;
                 }
 
                 if (bShowTrendBackground)
@@ -607,8 +606,13 @@ namespace NinjaTrader.NinjaScript.Indicators
             // next to each other in time.
             MASTERLIST[nBarsInProgress - 1] = MASTERLIST[nBarsInProgress - 1].OrderBy(o => o.Time).ToList();
 
-            // The first group is seeded from the entry at index 1, not index 0, so this list must
-            // hold at least two points before this method runs. With fewer, the indexer throws.
+            // The first group is seeded from the entry at index 1, not index 0, so with fewer than
+            // two points there is nothing to draw.
+            if (MASTERLIST[nBarsInProgress - 1].Count < 2)
+            {
+                drawList.Clear();
+                return;
+            }
             int tInitializeFirstPoint = MASTERLIST[nBarsInProgress - 1][1].PivotType;
             int nIterCount = 1;
             double tIterAverage = (MASTERLIST[nBarsInProgress - 1][1].Time).ToOADate();

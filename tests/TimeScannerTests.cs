@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
@@ -58,6 +59,44 @@ namespace OBVIVAN.Tests
 				.Select(d => Tuple.Create(d.Anchors.First().Time, d is ArrowUp ? 1 : -1)).OrderBy(t => t.Item1).ToList();
 			Assert.True(expected.Count(s => s.Item1 < bars.Last().Time) > 10 && expected.Count(s => s.Item1 > bars.Last().Time) > 10);
 			Assert.Equal(expected, arrows);
+		}
+
+		[Fact]
+		public void A_sound_plays_at_each_turn_of_the_EMA_once_every_series_has_its_bars()
+		{
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 390 * 2, i => 100 + 5 * Math.Sin(i / 60.0), perDay: 390);
+			var scanner = new OBVIVAN_TimeScanner { PlaySound = true };
+			var writer = new StringWriter();
+			var console = Console.Out;
+			Console.SetOut(writer);
+			try { Chart.Run(scanner, bars); }
+			finally { Console.SetOut(console); }
+
+			// From the first chart bar after the sixth 60-minute bar, on EMA(120) rising or falling
+			// when the last sound was not already that trend's.
+			var start = MinuteBars.Aggregate(bars, 60)[5].Time;
+			var ema = Chart.Ema(bars.Select(b => b.Close).ToList(), 120);
+			var expected = new List<string>();
+			string last = null;
+			for (int i = 2; i < bars.Count; i++)
+			{
+				string sound = ema[i] > ema[i - 1] ? scanner.BuySoundFile : ema[i] < ema[i - 1] ? scanner.SellSoundFile : null;
+				if (bars[i].Time <= start || sound == null || sound == last) continue;
+				expected.Add("[sound] " + sound);
+				last = sound;
+			}
+			Assert.True(expected.Count >= 3);
+			Assert.Equal(expected, writer.ToString().Split('\n').Where(l => l.StartsWith("[sound]")).Select(l => l.TrimEnd('\r')));
+		}
+
+		[Fact]
+		public void A_selected_series_without_two_projected_swings_draws_no_signal()
+		{
+			// Two days: 14 bars of 60 minutes, too few for a swing of strength 8 on either side.
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 390 * 2, i => 100 + 5 * Math.Sin(i / 25.0), perDay: 390);
+			var scanner = new OBVIVAN_TimeScanner { UseFixedTime = true, eCalvilioTimeToCheck = eCalvilioTimeSearch.SIXTY };
+			Chart.Run(scanner, bars);
+			Assert.DoesNotContain(scanner.DrawObjects, d => d is ArrowUp || d is ArrowDown);
 		}
 	}
 }
