@@ -572,9 +572,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 
             // Band width in ticks. For example, DEV 101.00, DEV1 99.00 and a 0.25 tick give 8.
-            // Convert.ToInt16 rounds to the nearest value and throws above 32767.
+            // Convert.ToInt32 rounds to the nearest value.
             double tDiff = (DEV[0] - DEV1[0]) / TickSize;
-            Draw.TextFixed(this, "tickspread", Convert.ToInt16(tDiff).ToString(), TextPosition.BottomLeft);
+            Draw.TextFixed(this, "tickspread", Convert.ToInt32(tDiff).ToString(), TextPosition.BottomLeft);
             
             // Spider series 3 to 5 only exist under the same condition used in Configure. Outside
             // it those BarsInProgress values never occur.

@@ -78,5 +78,18 @@ namespace OBVIVAN.Tests
 				Assert.Equal(((int)((bars[i].High - dev1) / 0.25)).ToString(), label.DisplayText);
 			}
 		}
+
+		[Fact]
+		public void The_tick_spread_label_counts_the_band_width_in_ticks_past_the_range_of_a_short()
+		{
+			// A 0.0001 tick: a band a few points wide is tens of thousands of ticks.
+			var bars = Chart.Minutes(new DateTime(2026, 3, 2, 9, 31, 0), 90, i => 100 + 5 * Math.Sin(i / 23.0) + (i % 4) * 0.25);
+			var baseLine = new OBVIVAN_BaseLine { DisplayStandardDeviation = true };
+			Chart.Run(baseLine, bars, 0.0001);
+			int last = bars.Count - 1;
+			double ticks = Math.Round((baseLine.DEV.GetValueAt(last) - baseLine.DEV1.GetValueAt(last)) / 0.0001);
+			Assert.True(ticks > short.MaxValue);
+			Assert.Equal(ticks.ToString(), Assert.IsType<TextFixed>(baseLine.DrawObjects["tickspread"]).DisplayText);
+		}
 	}
 }
