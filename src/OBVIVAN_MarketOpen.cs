@@ -964,9 +964,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 				int j;
 				
 				// This fires on the bar one minute before the open, for example 9:29 for a 9:30
-				// open. The reset makes only the first open bar after it count as the session's
-				// first.
-				if(Time[0].Hour == dMarketOpen.Hour)
+				// open, or 9:59 for a 10:00 open. The reset makes only the first open bar after it
+				// count as the session's first.
+				if(Time[0].Hour == dMarketOpen.AddMinutes(-1).Hour)
 				{
 					if(Time[0].Minute == dMarketOpen.AddMinutes(-1).Minute)
 					{
