@@ -341,8 +341,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 							if(resultIndicator > 1) {
 								ClusterAverage[nBar]			= resultIndicator;
 								// nBar+1 is the bar before nBar, so this compares the new average
-								// with the previous one.
-								if(ClusterAverage[nBar+1] < ClusterAverage[nBar]) {
+								// with the previous one. The first bar has none before it.
+								if(nBar < CurrentBar && ClusterAverage[nBar+1] < ClusterAverage[nBar]) {
 									PlotBrushes[1][nBar]		= bVolumeClusterColor;
 								} else {
 									PlotBrushes[1][nBar]		= bVolumeClusterDownColor;
@@ -411,11 +411,12 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 					// This runs last, so it decides the new bar's BarBrush. A bar with a top tail
 					// under 25% of its range and a range over 8 ticks turns white. Any other bar
-					// has BarBrush reset to null.
+					// with a range has BarBrush reset to null; a bar of one price (its first tick)
+					// keeps the colour chosen above.
 					dTopTail						= (High[0]-Close[0]) / (High[0]-Low[0]);
 					if(dTopTail < 0.25 && (High[0]-Low[0])/TickSize > 8) {
 						BarBrush = Brushes.White;
-					} else {
+					} else if(High[0] > Low[0]) {
 						BarBrush = null;
 					}
 				} else {

@@ -31,25 +31,31 @@ namespace OBVIVAN.Tests
 				for (int i = 0; i < bar.Length; i += 2)
 					ticks.Add(Replay.Line(bars.Last().Time.AddMinutes(j).AddSeconds(5 + 5 * i), bar[i], bar[i + 1]));
 			}
-			var cluster = new OBVIVAN_VolumeCluster { BarClusterAverage = 3 };
-			Replay.Run(cluster, bars, ticks);
-
-			int first = bars.Count, closed = trades.Length - 1;
-			var poc = new double[closed];
-			for (int j = 0; j < closed; j++)
+			foreach (int period in new[] { 3, 1 })
 			{
-				var busiest = Enumerable.Range(0, trades[j].Length / 2).GroupBy(i => trades[j][2 * i], i => trades[j][2 * i + 1])
-					.Select(g => new { Price = g.Key, Volume = g.Sum() }).OrderByDescending(g => g.Volume).First();
-				poc[j] = busiest.Price;
-				Assert.Equal(busiest.Price, cluster.ClusterPrice.GetValueAt(first + j), 9);
-				var barTime = bars.Last().Time.AddMinutes(j + 1);
-				var label = cluster.DrawObjects.OfType<Text>().Single(t => t.Tag != "Pricer" && t.Tag.StartsWith("Price") && t.StartAnchor.Time == barTime);
-				Assert.Equal(busiest.Volume.ToString(), label.DisplayText);
-				Assert.Equal(busiest.Price, label.StartAnchor.Price, 9);
+				var cluster = new OBVIVAN_VolumeCluster { BarClusterAverage = period };
+				Replay.Run(cluster, bars, ticks);
+
+				int first = bars.Count, closed = trades.Length - 1;
+				var poc = new double[closed];
+				for (int j = 0; j < closed; j++)
+				{
+					var busiest = Enumerable.Range(0, trades[j].Length / 2).GroupBy(i => trades[j][2 * i], i => trades[j][2 * i + 1])
+						.Select(g => new { Price = g.Key, Volume = g.Sum() }).OrderByDescending(g => g.Volume).First();
+					poc[j] = busiest.Price;
+					Assert.Equal(busiest.Price, cluster.ClusterPrice.GetValueAt(first + j), 9);
+					var barTime = bars.Last().Time.AddMinutes(j + 1);
+					var label = cluster.DrawObjects.OfType<Text>().Single(t => t.Tag != "Pricer" && t.Tag.StartsWith("Price") && t.StartAnchor.Time == barTime);
+					Assert.Equal(busiest.Volume.ToString(), label.DisplayText);
+					Assert.Equal(busiest.Price, label.StartAnchor.Price, 9);
+				}
+				// The average of the last Period busiest prices, on the bar whose first tick closed the last of them.
+				for (int j = period; j <= closed; j++)
+					Assert.Equal(poc.Skip(j - period).Take(period).Average(), cluster.ClusterAverage.GetValueAt(first + j), 9);
+				// Each bar opens at 99, under that average: it keeps the colour of a bar under it.
+				for (int j = 1; j <= closed; j++)
+					Assert.Same(Brushes.Purple, cluster.BarBrushes.GetValueAt(first + j));
 			}
-			// The average of the last three busiest prices, on the bar whose first tick closed the last of them.
-			for (int j = 3; j <= closed; j++)
-				Assert.Equal(poc.Skip(j - 3).Take(3).Average(), cluster.ClusterAverage.GetValueAt(first + j), 9);
 		}
 
 		[Fact]
