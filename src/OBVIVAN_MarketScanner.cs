@@ -155,8 +155,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				}
 				
 				// Window and toolbar objects belong to the UI thread, so they are reached through
-				// the Dispatcher.
-				if (!isToolBarButtonAdded)
+				// the Dispatcher. Without a chart there is no toolbar.
+				if (!isToolBarButtonAdded && ChartControl != null)
 					Dispatcher.Invoke(new Action(() =>
 					{
 						// we'll check to see if the button exists already first. This can happen if you remove the indicator from
